@@ -1,0 +1,146 @@
+using UnityEngine;
+
+public class Level6 : Level {
+
+    GameObject Player;
+
+    // Use this for initialization
+    public override void Start()
+    {
+        levelTime = GameVars.minLevelTime;
+        if (GameVars.difficulty > 1)
+        {
+            levelTime = 150;
+        }
+        maxPanels = 0;
+        maxForeground = 3;
+        maxPanelWidth = 22f;
+        maxForegroundWidth = 30f;
+        minForegroundWidth = 35f;
+        maxTopBottom = 0;
+        GameVars.currentLevel = 6;
+        GameVars.currentScene = "Level6";
+        GameVars.playerOffset = GameVars.playerDefaultOffset;
+        GameVars.nextLevelName = "Level6Boss";
+        nextLevelName = "Level6Boss";
+        GameVars.forwardMovement = true;
+        base.Start();
+
+        displayTimer();
+        spawnPanels();
+        spawnPickups();
+    }
+
+    // Update is called once per frame
+    public override void Update()
+    {
+        base.Update();
+    }
+
+    internal override void spawnEnemies()
+    {
+        float spawnPos = mainSpawnDistance;
+
+        float baseFrequency = enemyFrequency;
+
+        float enemiesToSpawn = baseFrequency + 3;
+        GameObject enemies;
+        //SpaceMine
+        for (int i = 0; i < enemiesToSpawn; i++)
+        {
+            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+            enemies = Object.Instantiate(Resources.Load("Prefabs/Level6/SpaceMine", typeof(GameObject)), 
+                                         new Vector3(frequency, Random.Range(1, 3), -2f),
+                                         Quaternion.identity
+                                         ) as GameObject;
+
+            GameVars.loadLevelItem("Enemy", enemies.name);
+        }
+
+        enemiesToSpawn = Random.Range(1, 2 + baseFrequency);
+
+        //Asteroid 1
+        for (int i = 0; i < enemiesToSpawn; i++)
+        {
+            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+            enemies = Object.Instantiate(Resources.Load("Prefabs/Level6/Asteroid1", typeof(GameObject)), 
+                                         new Vector3(frequency, Random.Range(-3, 3), -2f),
+                                         Quaternion.identity
+                                         ) as GameObject;
+
+            GameVars.loadLevelItem("Obstacle", enemies.name);
+        }
+
+        enemiesToSpawn = Random.Range(1, 2 + baseFrequency);
+
+        //Asteroid 2
+        for (int i = 0; i < enemiesToSpawn; i++)
+        {
+            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+            enemies = Object.Instantiate(Resources.Load("Prefabs/Level6/Asteroid2", typeof(GameObject)), 
+                                         new Vector3(frequency, Random.Range(-3, 3), -2f),
+                                         Quaternion.identity
+                                         ) as GameObject;
+
+            GameVars.loadLevelItem("Obstacle", enemies.name);
+        }
+
+        enemiesToSpawn = Random.Range(1, 2 + baseFrequency);
+
+        //Asteroid 3
+        for (int i = 0; i < enemiesToSpawn; i++)
+        {
+            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+            enemies = Object.Instantiate(Resources.Load("Prefabs/Level6/Asteroid3", typeof(GameObject)), 
+                                         new Vector3(frequency, Random.Range(-3, 3), -2f),
+                                         Quaternion.identity
+                                         ) as GameObject;
+
+            GameVars.loadLevelItem("Obstacle", enemies.name);
+        }
+
+        enemiesToSpawn = Random.Range(1, 2 + baseFrequency);
+
+        //Fighter
+        for (int i = 0; i < enemiesToSpawn; i++)
+        {
+            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+            enemies = Object.Instantiate(Resources.Load("Prefabs/Level6/Fighter", typeof(GameObject)), 
+                                         new Vector3(frequency, Random.Range(-3, 3), -2f),
+                                         Quaternion.identity
+                                         ) as GameObject;
+
+            GameVars.loadLevelItem("Enemy", enemies.name);
+        }
+
+    }
+
+    internal override void calculateLevelAchievements()
+    {
+        base.calculateLevelAchievements();
+
+        //Destroy all the fighters
+        if (GameVars.obstaclesKilled.ContainsKey("Fighter") && (int)GameVars.obstaclesKilled["Fighter"] == (int)GameVars.obstaclesLoaded["Fighter"])
+        {
+            GameVars.achievements.ReportAchievement("rr.l6finalfrontier");
+        }
+
+        //Destroy all the rocks
+        if (GameVars.obstaclesKilled.ContainsKey("AsteroidA") &&
+            GameVars.obstaclesKilled.ContainsKey("AsteroidB") &&
+            GameVars.obstaclesKilled.ContainsKey("AsteroidC"))
+        {
+            if ((int)GameVars.obstaclesKilled["AsteroidA"] +
+            (int)GameVars.obstaclesKilled["AsteroidB"] +
+            (int)GameVars.obstaclesKilled["AsteroidC"]
+            ==
+            (int)GameVars.obstaclesLoaded["AsteroidA"] +
+            (int)GameVars.obstaclesLoaded["AsteroidB"] +
+            (int)GameVars.obstaclesLoaded["AsteroidC"])
+            {
+                GameVars.achievements.ReportAchievement("rr.l6frack");
+            }
+        }
+    }
+
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections;
+
+public class Credits : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		StartCoroutine(PlayVideoCoroutine());
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	IEnumerator PlayVideoCoroutine() {
+			
+			
+			Handheld.PlayFullScreenMovie("Credits.mp4", Color.black, FullScreenMovieControlMode.CancelOnInput);
+			Instantiate(Resources.Load("Menu/MenuClose", typeof(GameObject)),new Vector3(0,0,-9),Quaternion.identity);
+			yield return new WaitForSeconds(1.2f);
+			Application.LoadLevel("About");
+			
+	}
+}

@@ -1,0 +1,105 @@
+using UnityEngine;
+using System.Collections;
+
+public class MapPlayer : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+
+		((Animator)transform.GetComponent<Animator>()).enabled = false;
+
+		if(PlayerPrefs.GetInt("LevelProgress") > 1 &&
+		   PlayerPrefs.GetInt("AnimationProgress") == PlayerPrefs.GetInt("LevelProgress") &&
+		   PlayerPrefs.GetInt("LevelProgress") != 10) {
+			GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "Line").renderer.enabled = true;
+		}
+
+		if(PlayerPrefs.GetInt("AnimationProgress") > PlayerPrefs.GetInt("LevelProgress") &&
+		   PlayerPrefs.GetInt("LevelProgress") != 10)
+			StartCoroutine(playAnimation(PlayerPrefs.GetInt("LevelProgress")));
+		else {
+			((Animator)transform.GetComponent<Animator>()).enabled = false;
+			
+			GameObject tmp;
+
+			if(PlayerPrefs.GetInt("LevelProgress") < 10) {
+				 tmp = GameObject.Find("L" + (PlayerPrefs.GetInt("AnimationProgress") + 1) + "BTN");
+			}
+			else {
+				tmp = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "BTN");
+			}
+			
+			if(tmp)
+				transform.position = new Vector3(tmp.transform.position.x, tmp.transform.position.y, transform.position.z);
+		}
+		
+		if(PlayerPrefs.GetInt("LevelProgress") == 1 &&
+		   PlayerPrefs.GetInt("AnimationProgress") == PlayerPrefs.GetInt("LevelProgress")) {
+			GameObject.Find("L1Line").renderer.enabled = true;		
+		}
+		
+		if(PlayerPrefs.GetInt("AnimationProgress") != 0) {
+			for(int i = 1; i < PlayerPrefs.GetInt("LevelProgress"); i++) {			
+					GameObject.Find("L" + i + "Line").renderer.enabled = true;		
+			}
+		}		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	
+	IEnumerator playAnimation(int i) {
+		
+		PlayerPrefs.SetInt("AnimationProgress", i);
+		Camera.main.GetComponent<LevelSelect>().animationPlaying = true;
+		
+		((Animator)transform.GetComponent<Animator>()).enabled = false;
+		
+		GameObject tmp = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "BTN");
+		
+		if(tmp)
+			transform.position = new Vector3(tmp.transform.position.x, tmp.transform.position.y, transform.position.z);
+		
+		yield return new WaitForSeconds(1.5f);
+		
+		tmp = GameObject.Find("L" + (PlayerPrefs.GetInt("LevelProgress") + 1) + "BTN");
+		
+		GetComponent<AudioSource>().Play();
+		
+		Instantiate(Resources.Load("Effects/gunPickupExplosion", typeof(GameObject)),
+		            new Vector3(tmp.transform.position.x, tmp.transform.position.y + 0.3f, tmp.transform.position.z - 1),
+		            Quaternion.identity);
+		
+		yield return new WaitForSeconds(0.15f);
+		
+		Instantiate(Resources.Load("Effects/gunPickupExplosion", typeof(GameObject)),
+		            new Vector3(tmp.transform.position.x - 0.3f, tmp.transform.position.y, tmp.transform.position.z - 1),
+		            Quaternion.identity);
+		
+		yield return new WaitForSeconds(0.15f);
+		
+		Instantiate(Resources.Load("Effects/gunPickupExplosion", typeof(GameObject)),
+		            new Vector3(tmp.transform.position.x + 0.3f, tmp.transform.position.y, tmp.transform.position.z - 1),
+		            Quaternion.identity);
+		
+		yield return new WaitForSeconds(0.5f);
+		
+		GameObject tmpLine = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "Line");
+		
+		tmpLine.renderer.enabled = true;
+		((Animator)tmpLine.GetComponent<Animator>()).enabled = true;
+		
+		yield return new WaitForSeconds(1);
+		
+		((Animator)tmp.transform.GetComponent<Animator>()).enabled = true;
+		((Collider2D)tmp.transform.collider2D).enabled = true;
+		
+		transform.GetComponent<Animator>().Play("PlayerMove" + (i + 1));
+		((Animator)transform.GetComponent<Animator>()).enabled = true;
+		
+		yield return new WaitForSeconds (4);
+
+		Camera.main.GetComponent<LevelSelect>().animationPlaying = false;
+	}
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+using System.Collections;
+
+public class NextBtn : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if(Input.GetButtonUp("Fire1"))
+		{
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			
+			if(Physics.Raycast(ray))
+			{
+				StartCoroutine(closeMenu());
+			}
+		}
+	}
+	
+	IEnumerator closeMenu()
+	{
+		GameVars.displayGUI = false;
+		
+		Instantiate(Resources.Load("Menu/MenuClose", typeof(GameObject)), new Vector3(0, 0, -9.5f), Quaternion.identity);
+		
+		GetComponent<AudioSource>().Play();
+		
+		yield return new WaitForSeconds(1.2f);
+		
+		Application.LoadLevel(GameVars.nextLevelName);
+	}
+}
