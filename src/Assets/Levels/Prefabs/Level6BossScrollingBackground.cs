@@ -78,7 +78,7 @@ public class Level6Boss : Level {
 		}
 	}
 
-	internal virtual void calculateLevelAchievements()
+	internal override void calculateLevelAchievements()
 	{
 		//Complete Round without taking damage
 		if (GameVars.levelPlayerDamage == 0) {

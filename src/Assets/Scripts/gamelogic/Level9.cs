@@ -73,7 +73,7 @@ public class Level9 : Level {
 		}
 	}
 	
-	internal virtual void calculateLevelAchievements()
+	internal override void calculateLevelAchievements()
 	{
 		if (this.totalRocksHit == 0) {
 			GameVars.achievements.ReportAchievement ("rr.l9skippin");	

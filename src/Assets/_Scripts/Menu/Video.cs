@@ -6,7 +6,7 @@ public class Video : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		
+		StartCoroutine(PlayVideoCoroutine());
 	}
 	
 	// Update is called once per frame

@@ -58,7 +58,7 @@ public class Level10Boss : Level {
 		}
     }
 	
-	internal virtual void calculateLevelAchievements() {
+	internal override void calculateLevelAchievements() {
 		
 		if(GameVars.levelPlayerDamage == 0) {
 			GameVars.achievements.ReportAchievement ("rr.l10t2");

@@ -48,7 +48,7 @@ public class Level3Boss : Level {
 		base.Update();
 	}
 	
-	internal virtual void calculateLevelAchievements() {
+	internal override void calculateLevelAchievements() {
         
         if(GameVars.levelPlayerDamage == 0) {
             GameVars.achievements.ReportAchievement ("rr.l3copkiller");

@@ -117,6 +117,11 @@ public class GameVars : MonoBehaviour {
 				break;
 			case "Pickup":
 				levelPickupsCollected++;
+				if (!pickupsPickedup.ContainsKey(n.Replace("(Clone)", ""))) {
+					pickupsPickedup.Add(n.Replace("(Clone)", ""), 1);
+				}else{
+					pickupsPickedup[n.Replace("(Clone)", "")] = (int)pickupsPickedup[n.Replace("(Clone)", "")] + 1;
+				}
 				break;
 			case "Coin":
 				levelCoinsCollected++;
@@ -154,6 +159,11 @@ public class GameVars : MonoBehaviour {
 				}
 				break;
 			case "Pickup":
+				if (!pickupsLoaded.ContainsKey(n.Replace("(Clone)", ""))) {
+					pickupsLoaded.Add(n.Replace("(Clone)", ""), 1);
+				}else{
+					pickupsLoaded[n.Replace("(Clone)", "")] = (int)pickupsLoaded[n.Replace("(Clone)", "")] + 1;
+				}
 				break;
 			case "Coin":
 				

@@ -1,0 +1,64 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class AchievementTests
+{
+	// The main menu signs the player in; a level's achievements are reported when it ends.
+	static void signInAndStart(string level)
+	{
+		Play.start("MainMenu", false);
+		Play.wait(0.1f);
+		Engine.loadScene(level);
+		Play.wait(1);
+	}
+
+	[Fact]
+	public void FinishingLevel1WithoutKillingRedshirtEReportsSigourney()
+	{
+		signInAndStart("Level1");
+		Play.run("send Main Camera endLevel");
+		Assert.True(Play.saw("achievement reported rr.l1sigourney"));
+		Assert.Equal(100.0, Social.progress["rr.l1sigourney"]);
+	}
+
+	[Fact]
+	public void NothingIsReportedBeforeSignIn()
+	{
+		Play.start("Level1");
+		GameVars.achievements = new AchievementTracker();
+		Play.wait(1);
+		Play.run("send Main Camera endLevel");
+		Assert.True(Play.until(() => Play.scene == "LevelComplete", 3));
+		Play.wait(0.1f);
+		Assert.DoesNotContain(Engine.events, e => e.StartsWith("achievement") || e.StartsWith("score"));
+	}
+
+	[Fact]
+	public void EndingLevel9WithoutARockHittingMcCallReportsSkippin()
+	{
+		signInAndStart("Level9");
+		Assert.Equal(0, Play.level.GetComponent<Level9>().totalRocksHit);
+		Play.run("send Main Camera endLevel");
+		Assert.True(Play.saw("achievement reported rr.l9skippin"));
+	}
+
+	[Fact]
+	public void CollectingEveryLevel4LovePickupAndWinningTheRaceReportsRobomeo()
+	{
+		signInAndStart("Level4");
+		GameObject player = GameObject.Find("Player");
+		GameObject[] hearts = Engine.objects.Where(o => o.name == "l4pu4good(Clone)").OrderBy(o => o.transform.position.x).ToArray();
+		Assert.Equal(hearts.Length, (int)GameVars.pickupsLoaded["l4pu4good"]);
+		foreach (GameObject heart in hearts)
+		{
+			heart.transform.position = player.transform.position;
+			Play.wait(0.7f);
+		}
+		Assert.Equal(hearts.Length, (int)GameVars.pickupsPickedup["l4pu4good"]);
+
+		Play.run("send Main Camera endLevel");
+		Assert.True(Play.level.missionComplete);
+		Assert.True(Play.saw("achievement reported rr.l4robomeo"));
+	}
+}

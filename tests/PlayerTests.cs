@@ -1,0 +1,51 @@
+using UnityEngine;
+using Xunit;
+
+public class PlayerTests
+{
+	[Fact]
+	public void SecretCodeTurnsThePlayerIntoTheLegionSkinWhoseShotsLeaveTheirEffect()
+	{
+		Play.start("Level1");
+		Play.wait(0.2f);
+		foreach (string key in new[] { "s", "s", "s", "f", "f", "f", "up", "up", "up" })
+		{
+			Play.run("key " + key + " 0.1");
+			Play.wait(0.1f);
+		}
+		Assert.Equal("skinLegionBot", Play.the<Animator>("Player").state);
+		Assert.Equal(5, PlayerPrefs.GetInt("CurrentSkin"));
+		Assert.Equal(5, PlayerPrefs.GetInt("skinLegionBot"));
+		Assert.NotNull(GameObject.Find("TransformationEffect(Clone)"));
+
+		Play.run("key f 0.1");
+		Assert.NotNull(GameObject.Find("LegionaireShot(Clone)"));
+		Assert.NotNull(GameObject.Find("LegionaireShotEffect(Clone)"));
+	}
+
+	[Fact]
+	public void GameOverShowsTheGameOverMenuWhoseRetryReloadsTheLevelWithThePlayerAlive()
+	{
+		Play.start("Level1");
+		Play.wait(0.5f);
+		for (int i = 0; i < 3; i++)
+		{
+			Play.run("send Player killPlayer");
+			Play.wait(1);
+		}
+		Play.wait(1.5f);
+		Assert.True(GameVars.paused);
+		Assert.True(GameObject.Find("RetryBtn2").collider2D.enabled);
+		Assert.False(GameObject.Find("RetryBtn").collider2D.enabled);
+		Assert.True(Play.the<AudioSource>("GameOverMenu").isPlaying);
+
+		Play.run("click RetryBtn2");
+		Assert.Equal("Level1", Play.scene);
+		Assert.True(GameVars.retryLevel);
+		Play.wait(0.1f);
+		Assert.Equal(3, GameVars.playerlives);
+		Assert.False(GameVars.paused);
+		Assert.False(GameObject.Find("RetryBtn2").collider2D.enabled);
+		Assert.True(GameObject.Find("Player").renderer.enabled);
+	}
+}
