@@ -1,5 +1,5 @@
-// Stands in for the Unity player's input and its view: the typed commands that play the game, one frame of 1/30 s at
-// a time, and what they print of the scene.
+// Stands in for the Unity player's scenes and prefabs, here for its input and its view: the typed commands that play
+// the game, one frame of 1/30 s at a time, and what they print of the scene.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

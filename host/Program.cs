@@ -1,5 +1,6 @@
-// Stands in for the Unity player: loads the first scene (Splash) or the one named, then runs the frames that the
-// typed commands on standard input ask for, printing what happens, until the input ends.
+// Stands in for the Unity player's scenes and prefabs, and for the player itself: loads the first scene (Splash) or
+// the one named, then runs the frames that the typed commands on standard input ask for, printing what happens,
+// until the input ends.
 using System;
 using UnityEngine;
 
