@@ -23,8 +23,17 @@ public static class Scenes
 		GameObject go = new GameObject(name);
 		go.transform.position = new Vector3(x, y, 0);
 		foreach (Type t in components)
-			go.AddComponent(t);
+			add(go, t);
 		return go;
+	}
+
+	// The colliders built here are triggers, as the scripts' OnTriggerEnter2D need; a solid one is set so by its scene.
+	static Component add(GameObject go, Type component)
+	{
+		Component c = go.AddComponent(component);
+		if (c is Collider2D)
+			((Collider2D)c).isTrigger = true;
+		return c;
 	}
 
 	static GameObject under(GameObject parent, GameObject child)
@@ -56,7 +65,7 @@ public static class Scenes
 	{
 		GameObject go = obj(name, x, y, components);
 		go.AddComponent<SpriteRenderer>();
-		go.AddComponent<BoxCollider2D>();
+		add(go, typeof(BoxCollider2D));
 		return go;
 	}
 
@@ -205,11 +214,14 @@ public static class Scenes
 		switch (scene)
 		{
 			case "Level1Tutorial":
-				foreach (string name in new[] { "TutorialFade", "Step1", "Step2", "Step3", "Step4.1", "Step5.1", "Step6.1" })
+				obj("TutorialFade", 0, 0, typeof(fadeTutorial), typeof(SpriteRenderer));
+				foreach (string name in new[] { "Step1", "Step2", "Step3", "Step4.1", "Step5.1", "Step6.1" })
 					obj(name, 0, 0, typeof(SpriteRenderer));
 				break;
 			case "Level3Boss":
-				tagged(solid("Copper", 3, 3, typeof(Copper), typeof(AudioSource)), "Boss", -2);
+				// Copper is a body, as tall as his sprite, that falls back after each jump onto the floor along the screen's bottom
+				set<BoxCollider2D>(tagged(solid("Copper", 3, 3, typeof(Copper), typeof(AudioSource), typeof(Rigidbody2D)), "Boss", -2), c => { c.isTrigger = false; c.size = new Vector2(2, 4); });
+				set<BoxCollider2D>(obj("Floor", 0, -5.5f, typeof(BoxCollider2D)), c => { c.isTrigger = false; c.size = new Vector2(100, 1); });
 				obj("CopperTorso", 3, 3, typeof(CopperTorso), typeof(Animator));
 				obj("CopperLegs", 3, 2, typeof(Animator));
 				obj("CopperCharge", 3, 3, typeof(CopperCharge), typeof(Animator), typeof(SpriteRenderer));
@@ -228,7 +240,7 @@ public static class Scenes
 					tagged(solid("Native", 4, -3, typeof(Native), typeof(Animator), typeof(AudioSource)), "Boss", -2);
 				break;
 			case "Level9":
-				solid("McCall", 0, -3, typeof(McCall));
+				set<BoxCollider2D>(solid("McCall", 0, -3, typeof(McCall)), c => c.size = new Vector2(1, 1.6f));
 				obj("Tether", 0, -3, typeof(SpriteRenderer));
 				break;
 			case "Level10":
@@ -253,7 +265,7 @@ public static class Scenes
 	{
 		GameObject go = prefab(path, tag, scripts);
 		foreach (Type t in new[] { typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Animator) })
-			go.AddComponent(t);
+			add(go, t);
 		return go;
 	}
 
@@ -299,7 +311,7 @@ public static class Scenes
 		GameObject bfg = thing("Pickups/BFG", "Untagged", typeof(BFG));
 		under(bfg, obj("BFGGun", 0, 0, typeof(BFGGun), typeof(Animator)));
 		under(bfg, obj("Boost", 0, 0, typeof(Animator)));
-		thing("Pickups/BFGShot", "Untagged", typeof(BFGShot));
+		thing("Pickups/BFGShot", "PlayerBullet", typeof(BFGShot));
 
 		// Enemies and obstacles that the levels spawn, with the script their kind names
 		foreach (string enemy in new[] { "Level1/RedShirtA", "Level1/RedShirtB", "Level1/RedShirtC", "Level1/RedShirtD", "Level1/RedShirtE", "Level1/RedShirtF",
@@ -346,6 +358,16 @@ public static class Scenes
 		}
 		thing("Prefabs/Level3/Copper Fire", "Projectile", typeof(CopperRocket));
 		thing("Prefabs/Level3/CopperSecondary", "Untagged", typeof(CopperSecondary));
+
+		// The level 1 tutorial's enemy, obstacle and item
+		thing("Prefabs/Level1/Tutorial/Step2.1", "Enemy", typeof(EnemyTutorial));
+		thing("Prefabs/Level1/Tutorial/Step5", "Obstacle", typeof(Wall));
+		set<coin>(thing("Prefabs/Level1/Tutorial/Step6", "Pickup", typeof(coin)), c => c.coinType = 1);
+
+		// The animation events that jobs rest on: Copper's rocket, Yasaki's bottle, a spent shield going out
+		Animator.addEvent("CopperTopPrimary", "firePrimaryRocket", 0.3f);
+		Animator.addEvent("YasakiThrow", "throwBottle", 0.3f);
+		Animator.addEvent("ShieldOut", "hideShield", 0.3f);
 
 		foreach (KeyValuePair<string, GameObject> asset in assets)
 			Resources.register(asset.Key, asset.Value);

@@ -41,6 +41,26 @@ public class AchievementTests
 		Assert.Equal(0, Play.level.GetComponent<Level9>().totalRocksHit);
 		Play.run("send Main Camera endLevel");
 		Assert.True(Play.saw("achievement reported rr.l9skippin"));
+
+		// With no thrust McCall rests low, where a river rock meets him
+		signInAndStart("Level9");
+		GameVars.Player.GetComponent<PlayerController>().playerInvincible = true;
+		Assert.True(Play.until(() => Play.level.GetComponent<Level9>().totalRocksHit > 0, 60));
+		Assert.Equal(1, Play.level.GetComponent<Level9>().totalRocksHit);
+		Play.run("send Main Camera endLevel");
+		Assert.False(Play.saw("achievement reported rr.l9skippin"));
+	}
+
+	[Fact]
+	public void BuyingTheLastSkinThatCanBeBoughtReportsBuffaloBill()
+	{
+		signInAndStart("ChopShop");
+		PlayerPrefs.SetInt("TotalSkins", 13);
+		PlayerPrefs.SetInt("TotalCoins", 100);
+		Play.run("click NextArrow");
+		Play.wait(0.5f);
+		Play.run("click EquipBtn");
+		Assert.True(Play.saw("achievement reported rr.buffalobill"));
 	}
 
 	[Fact]
@@ -52,6 +72,7 @@ public class AchievementTests
 		Assert.Equal(hearts.Length, (int)GameVars.pickupsLoaded["l4pu4good"]);
 		foreach (GameObject heart in hearts)
 		{
+			Play.until(() => player.collider2D.enabled, 1);
 			heart.transform.position = player.transform.position;
 			Play.wait(0.7f);
 		}

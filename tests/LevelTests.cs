@@ -46,14 +46,11 @@ public class LevelTests
 		Play.start("Level3Boss");
 		Play.wait(0.5f);
 		Assert.True(Play.saw("movie played Level_3_BOSS_OPEN.mp4"));
+		GameVars.Player.GetComponent<PlayerController>().playerInvincible = true;
 		float left = Play.level.levelTime;
 
-		for (int shot = 0; shot < 80 && GameObject.Find("Copper"); shot++)
-		{
-			Object.Instantiate(Resources.Load("Prefabs/Player/SolBotShot"), GameObject.Find("Copper").transform.position, Quaternion.identity);
-			Play.wait(0.8f);
-		}
-		Assert.Null(GameObject.Find("Copper"));
+		// He jumps out of reach and falls back onto the floor, where the shots of a player low down meet him
+		Assert.True(Play.fly(-5, true, () => !GameObject.Find("Copper"), 90));
 		Assert.Equal(left, Play.level.levelTime);
 		Assert.True(Play.until(() => Play.scene == "LevelComplete", 5));
 		Assert.True(Play.saw("movie played Level_3_BOSS_CLOSE.mp4"));
@@ -85,6 +82,14 @@ public class LevelTests
 		Assert.True(Play.level.enableThruster);
 		Assert.Equal(GameVars.minLevelTime * 2, Play.level.levelTime);
 
+		// Its enemy falls to the player's shots while the view holds still, and its item is collected as a coin
+		Assert.True(Play.until(() => GameObject.Find("Step2.1(Clone)"), 10));
+		Assert.True(Play.fly(0.3f, true, () => !GameObject.Find("Step2.1(Clone)"), 2.4f));
+		Assert.False(GameVars.forwardMovement);
+		Assert.Equal(Camera.main.transform.position.x, GameObject.Find("TutorialFade").transform.position.x);
+		Assert.True(Play.until(() => GameObject.Find("Step6(Clone)"), 20));
+		Assert.True(Play.fly(0, false, () => GameVars.levelCoinsCollected == 1, 8));
+
 		Assert.True(Play.until(() => Play.scene == "Level1", 60));
 		Assert.DoesNotContain(Engine.events, e => e.StartsWith("movie played"));
 	}
@@ -102,6 +107,35 @@ public class LevelTests
 		Assert.False(Play.saw("movie played Level_4_CLOSE.mp4"));
 		Play.wait(0.1f);
 		Assert.Single(Engine.events, e => e == "movie played Level_4_OPEN.mp4");
+	}
+
+	[Fact]
+	public void ARetryIsForgottenOnceTheLevelStartsSoTheNextStagesIntroPlays()
+	{
+		Play.start("Level3");
+		Play.wait(0.5f);
+		Play.run("tap 960 60");
+		Play.run("click RetryBtn");
+		Assert.Equal("Level3", Play.scene);
+		Play.wait(0.1f);
+		Assert.False(GameVars.retryLevel);
+
+		Play.run("send Main Camera endLevel");
+		Assert.True(Play.until(() => Play.scene == "Level3Boss", 3));
+		Play.wait(0.1f);
+		Assert.True(Play.saw("movie played Level_3_BOSS_OPEN.mp4"));
+	}
+
+	[Fact]
+	public void ALevel8ItemCountsOnce()
+	{
+		Play.start("Level8");
+		Play.wait(0.1f);
+		GameVars.Player.GetComponent<PlayerController>().playerInvincible = true;
+		Assert.True(Play.until(() => GameObject.Find("Mushroom(Clone)"), 10));
+
+		Assert.True(Play.fly(GameObject.Find("Mushroom(Clone)").transform.position.y, false, () => GameVars.pickupsPickedup.ContainsKey("Mushroom"), 20));
+		Assert.Equal(1, (int)GameVars.pickupsPickedup["Mushroom"]);
 	}
 
 	[Fact]

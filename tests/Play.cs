@@ -46,6 +46,21 @@ static class Play
 		return condition();
 	}
 
+	// Flies the player by his keys until the condition holds, for at most the given seconds: thrust held while he is below
+	// the height, and, when firing, the fire key pressed every 0.2 s (a held key fires once).
+	public static bool fly(float height, bool firing, Func<bool> condition, float seconds)
+	{
+		for (int frames = 0; frames * Commands.frame < seconds && !condition(); frames++)
+		{
+			Engine.holdKey("up", GameVars.Player.transform.position.y < height);
+			Engine.holdKey("f", firing && frames % 6 < 3);
+			Engine.step(Commands.frame);
+		}
+		Engine.holdKey("up", false);
+		Engine.holdKey("f", false);
+		return condition();
+	}
+
 	public static string scene
 	{
 		get { return Application.loadedLevelName; }

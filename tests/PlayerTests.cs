@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +22,35 @@ public class PlayerTests
 		Play.run("key f 0.1");
 		Assert.NotNull(GameObject.Find("LegionaireShot(Clone)"));
 		Assert.NotNull(GameObject.Find("LegionaireShotEffect(Clone)"));
+	}
+
+	[Fact]
+	public void AShieldRunOutGoesOffSoAPickupTouchedAfterCountsOnce()
+	{
+		Play.start("Level1");
+		Play.wait(0.2f);
+		GameVars.Player.GetComponent<PlayerController>().playerInvincible = true;
+		Play.run("key s 3");
+		Play.wait(0.5f);
+		GameObject shield = GameObject.Find("ShieldObj");
+		Assert.Equal("ShieldOut", Play.the<Animator>("ShieldObj").state);
+		Assert.False(shield.renderer.enabled);
+		Assert.False(shield.transform.parent.collider2D.enabled);
+
+		int coins = GameVars.levelCoinsCollected;
+		Object.Instantiate(Resources.Load("Pickups/Coin1"), GameVars.Player.transform.position, Quaternion.identity);
+		Play.wait(0.2f);
+		Assert.Equal(coins + 1, GameVars.levelCoinsCollected);
+	}
+
+	[Fact]
+	public void AShotDownEnemyCountsOnceAsAKill()
+	{
+		Play.start("Level1");
+		Play.wait(0.1f);
+		GameVars.Player.GetComponent<PlayerController>().playerInvincible = true;
+		Assert.True(Play.fly(0, true, () => GameVars.enemiesKilled.Keys.Cast<string>().Any(k => k.StartsWith("RedShirt")), 60));
+		Assert.Equal(GameVars.enemiesKilled.Values.Cast<int>().Sum(), GameVars.levelEnemiesKilled);
 	}
 
 	[Fact]

@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine: the built-in components. They keep what the scripts ask of them so that the host
-// can show it; nothing is drawn or heard, and the only physics is the overlap of collider boxes.
+// can show it; nothing is drawn or heard, and the only physics is the overlap of collider boxes and a body's fall.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public class Renderer : Component
@@ -26,6 +28,7 @@ namespace UnityEngine
 	{
 		static int count;
 		internal int id = ++count;
+		public bool isTrigger;
 
 		internal abstract Vector2 size2D { get; }
 
@@ -71,11 +74,35 @@ namespace UnityEngine
 		}
 	}
 
+	// A body falls under gravity and comes to rest on the top of a solid (not trigger) collider beneath it.
 	public class Rigidbody2D : Component
 	{
-		// No body is simulated, so there is nothing to put to sleep.
+		public float gravityScale = 1;
+		public Vector2 velocity;
+
+		// A body at rest is woken again by the next step, so there is nothing to put to sleep.
 		public void Sleep()
 		{
+		}
+
+		// The bottom of the body's collider (or its position) moves by the velocity; it stops on a solid top that it reaches.
+		internal void fall(float seconds, List<Collider2D> solids)
+		{
+			velocity.y -= 9.81f * gravityScale * seconds;
+			Vector3 p = transform.position;
+			Rect a = collider2D ? collider2D.box() : new Rect(p.x, p.y, 0, 0);
+			float next = a.y + velocity.y * seconds;
+			foreach (Collider2D solid in solids)
+			{
+				Rect b = solid.box();
+				float top = b.y + b.height;
+				if (solid.gameObject != gameObject && a.x <= b.x + b.width && b.x <= a.x + a.width && next <= top && top <= a.y + 0.0001f)
+				{
+					next = top;
+					velocity.y = 0;
+				}
+			}
+			transform.position = new Vector3(p.x, p.y + next - a.y, p.z);
 		}
 	}
 
@@ -142,24 +169,49 @@ namespace UnityEngine
 		}
 	}
 
+	// Plays no clip: it keeps the state played, and runs the event that the host registered for that state once the
+	// state has played for the event's time (at the animator's speed), as the clip's animation event would.
 	public class Animator : Behaviour
 	{
+		static Dictionary<string, KeyValuePair<string, float>> events = new Dictionary<string, KeyValuePair<string, float>>();
+
 		public float speed = 1;
 		internal string state = "";
+		float played;
+		string pendingEvent;
+
+		// Set by the host: the clip of that state calls the method on the scripts of the animator's object, after the time.
+		public static void addEvent(string stateName, string method, float time)
+		{
+			events[stateName] = new KeyValuePair<string, float>(method, time);
+		}
 
 		public void Play(string stateName)
 		{
 			state = stateName;
+			played = 0;
+			pendingEvent = events.ContainsKey(stateName) ? stateName : null;
 		}
 
 		public void Play(int stateNameHash)
 		{
-			state = "#" + stateNameHash;
+			Play("#" + stateNameHash);
 		}
 
 		public void StopPlayback()
 		{
-			state = "";
+			Play("");
+		}
+
+		// Runs the clip on by the time: the method whose event time is reached, else null.
+		internal string advance(float seconds)
+		{
+			played += seconds * speed;
+			if (pendingEvent == null || played < events[pendingEvent].Value)
+				return null;
+			string method = events[pendingEvent].Key;
+			pendingEvent = null;
+			return method;
 		}
 	}
 

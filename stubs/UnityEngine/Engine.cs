@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: the player loop. A host loads scenes and runs it one frame at a time; the scripts'
-// messages (Start, Update, LateUpdate, OnGUI, OnTriggerEnter2D), coroutines and invokes are called from here.
+// messages (Start, Update, LateUpdate, OnGUI, OnTriggerEnter2D), coroutines, invokes, animation events and the fall
+// of bodies are run from here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -132,10 +133,12 @@ namespace UnityEngine
 			each("Update");
 			runInvokes();
 			runRoutines();
+			animate();
 			each("LateUpdate");
 			GUI.pass = new List<string>();
 			each("OnGUI");
 			GUI.lastPass = GUI.pass;
+			fall();
 			triggers();
 
 			foreach (GameObject go in doomed)
@@ -174,6 +177,28 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in behaviours(go))
 					if (b.started && b.enabled && b)
 						send(b, message);
+		}
+
+		// An animation event is sent, as a message with no argument, to the scripts of the animator's own object.
+		static void animate()
+		{
+			foreach (GameObject go in objects.ToArray())
+			{
+				Animator a = go.GetComponent<Animator>();
+				string method = a && a.enabled && !go.destroyed ? a.advance(Time.deltaTime) : null;
+				if (method != null)
+					foreach (MonoBehaviour b in behaviours(go))
+						if (b)
+							send(b, method);
+			}
+		}
+
+		static void fall()
+		{
+			List<Collider2D> solids = colliders(true).FindAll(c => !c.isTrigger);
+			foreach (GameObject go in objects.ToArray())
+				if (go.rigidbody2D && !go.destroyed)
+					go.rigidbody2D.fall(Time.deltaTime, solids);
 		}
 
 		internal static void message(GameObject go, string message, object argument)
@@ -326,7 +351,7 @@ namespace UnityEngine
 			invocations.RemoveAll(i => i.cancelled);
 		}
 
-		// The enabled colliders of live objects, born before this frame, whose boxes have just begun to overlap.
+		// The enabled colliders of live objects, born before this frame, whose boxes have just begun to overlap, one of them a trigger.
 		static void triggers()
 		{
 			List<Collider2D> live = colliders(false);
@@ -341,7 +366,7 @@ namespace UnityEngine
 					Rect b = live[j].box();
 					if (b.x >= a.x + a.width)
 						break;
-					if (live[i].gameObject == live[j].gameObject || b.y >= a.y + a.height || a.y >= b.y + b.height)
+					if (live[i].gameObject == live[j].gameObject || b.y >= a.y + a.height || a.y >= b.y + b.height || !live[i].isTrigger && !live[j].isTrigger)
 						continue;
 					long key = Math.Min(live[i].id, live[j].id) * 100000000L + Math.Max(live[i].id, live[j].id);
 					now.Add(key);

@@ -68,7 +68,6 @@ public class Enemy : MonoBehaviour {
 
 	public virtual void killEnemy() {
 		alive = false;
-		GameVars.levelEnemiesKilled++;
 		
 		// Create death effect at the position, destroy the game object
 		if(deathEffectMin == 0 && deathEffectMax == 0) {

@@ -27,8 +27,6 @@ public class levelPickup : pickup {
 				  											   Quaternion.identity);
 					explosion.layer=16;
 				}
-	
-				GameVars.addPoints(pointValue,"Pickup",this.name,string.Empty);
 			}
 		}
 		

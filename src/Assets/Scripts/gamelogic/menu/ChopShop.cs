@@ -142,7 +142,7 @@ public class ChopShop : MonoBehaviour {
 				GameObject.Find("Coins").GetComponent<TextMesh>().text = "Purchased!";	
 				
 				PlayerPrefs.SetInt("TotalSkins",PlayerPrefs.GetInt("TotalSkins") + 1);
-				if(PlayerPrefs.GetInt("TotalSkins") >= skins.Length-1) {
+				if(PlayerPrefs.GetInt("TotalSkins") >= skins.Length-2) {
 					GameVars.achievements.ReportAchievement("rr.buffalobill");
 				}
 			} else {

@@ -97,6 +97,7 @@ public class Level : MonoBehaviour {
 		if (introVideo != "" && !GameVars.retryLevel) {
 			Handheld.PlayFullScreenMovie(introVideo, Color.black, FullScreenMovieControlMode.CancelOnInput);
 		}
+		GameVars.retryLevel = false;
 
 		InvokeRepeating("levelCountdown", 1, 1);
 	}
