@@ -193,12 +193,13 @@ namespace UnityEngine
 			}
 		}
 
+		// The solid colliders are gathered only when there is a body to fall onto them.
 		static void fall()
 		{
-			List<Collider2D> solids = colliders(true).FindAll(c => !c.isTrigger);
+			List<Collider2D> solids = null;
 			foreach (GameObject go in objects.ToArray())
 				if (go.rigidbody2D && !go.destroyed)
-					go.rigidbody2D.fall(Time.deltaTime, solids);
+					go.rigidbody2D.fall(Time.deltaTime, solids ?? (solids = colliders(true).FindAll(c => !c.isTrigger)));
 		}
 
 		internal static void message(GameObject go, string message, object argument)
