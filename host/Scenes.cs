@@ -293,7 +293,7 @@ public static class Scenes
 		}
 		foreach (string shield in new[] { "SolBotShield", "BroShield", "ClownShield", "CowboyBeBotShield", "MacDonaldShield", "CupidShield", "SafariShield",
 			"SantaShield", "GhostShield", "NinjaShield", "RetroShield", "AndroidShield", "BoxerShield", "GordonShield" })
-			under(prefab("Prefabs/Player/" + shield, "Shield", typeof(PlayerShield), typeof(CircleCollider2D), typeof(AudioSource)),
+			under(set<CircleCollider2D>(prefab("Prefabs/Player/" + shield, "Shield", typeof(PlayerShield), typeof(CircleCollider2D), typeof(AudioSource)), c => c.radius = 1),
 				obj("ShieldObj", 0, 0, typeof(ShieldObj), typeof(SpriteRenderer), typeof(Animator)));
 		prefab("Prefabs/Player/LegionaireShotEffect", "Untagged", typeof(LegionaireShotEffect));
 		prefab("Prefabs/Player/TransformationEffect", "Untagged", typeof(TransformationEffect));

@@ -64,6 +64,35 @@ public class AchievementTests
 	}
 
 	[Fact]
+	public void DestroyingEveryLevel6FighterAndRockOrEveryLevel8RaptorReportsItsAchievement()
+	{
+		foreach (bool rockLeft in new[] { false, true })
+		{
+			signInAndStart("Level6");
+			Enemy[] fighters = Engine.objects.Where(o => o.name == "Fighter(Clone)").Select(o => o.GetComponent<Enemy>()).ToArray();
+			Obstacle[] rocks = Engine.objects.Where(o => o.name.StartsWith("Asteroid")).Select(o => o.GetComponent<Obstacle>()).ToArray();
+			Assert.Equal((int)GameVars.enemiesLoaded["Fighter"], fighters.Length);
+			Assert.Equal(GameVars.levelTotalObstaclesLoaded, rocks.Length);
+			foreach (Enemy fighter in fighters)
+				fighter.killEnemy();
+			foreach (Obstacle rock in rocks.Skip(rockLeft ? 1 : 0))
+				rock.killObstacle();
+			Play.level.levelTime = 1;
+			Assert.True(Play.until(() => GameVars.ending, 2));
+			Assert.True(Play.saw("achievement reported rr.l6finalfrontier"));
+			Assert.Equal(!rockLeft, Play.saw("achievement reported rr.l6frack"));
+		}
+
+		signInAndStart("Level8Round2");
+		Enemy[] raptors = Engine.objects.Where(o => o.name == "Raptor(Clone)").Select(o => o.GetComponent<Enemy>()).ToArray();
+		Assert.Equal((int)GameVars.enemiesLoaded["Raptor"], raptors.Length);
+		foreach (Enemy raptor in raptors)
+			raptor.killEnemy();
+		Play.run("send Main Camera endLevel");
+		Assert.True(Play.saw("achievement reported rr.l8destroyed"));
+	}
+
+	[Fact]
 	public void CollectingEveryLevel4LovePickupAndWinningTheRaceReportsRobomeo()
 	{
 		signInAndStart("Level4");

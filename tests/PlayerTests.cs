@@ -44,6 +44,20 @@ public class PlayerTests
 	}
 
 	[Fact]
+	public void TheRaisedShieldTakesTheHitOfAnEnemyComingInLine()
+	{
+		Play.start("Level1");
+		Play.wait(0.2f);
+		Vector3 at = GameVars.Player.transform.position;
+		GameObject enemy = Object.Instantiate(Resources.Load("Prefabs/Level1/RedShirtA"), new Vector3(at.x + 3, at.y, at.z), Quaternion.identity) as GameObject;
+		Engine.holdKey("s", true);
+		Assert.True(Play.until(() => enemy == null, 1.5f));
+		Engine.holdKey("s", false);
+		Play.wait(0.2f);
+		Assert.Equal(3, GameVars.shieldlives);
+	}
+
+	[Fact]
 	public void AShotDownEnemyCountsOnceAsAKill()
 	{
 		Play.start("Level1");

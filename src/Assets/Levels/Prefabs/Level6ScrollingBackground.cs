@@ -120,23 +120,23 @@ public class Level6 : Level {
         base.calculateLevelAchievements();
 
         //Destroy all the fighters
-        if (GameVars.obstaclesKilled.ContainsKey("Fighter") && (int)GameVars.obstaclesKilled["Fighter"] == (int)GameVars.obstaclesLoaded["Fighter"])
+        if (GameVars.enemiesKilled.ContainsKey("Fighter") && (int)GameVars.enemiesKilled["Fighter"] == (int)GameVars.enemiesLoaded["Fighter"])
         {
             GameVars.achievements.ReportAchievement("rr.l6finalfrontier");
         }
 
         //Destroy all the rocks
-        if (GameVars.obstaclesKilled.ContainsKey("AsteroidA") &&
-            GameVars.obstaclesKilled.ContainsKey("AsteroidB") &&
-            GameVars.obstaclesKilled.ContainsKey("AsteroidC"))
+        if (GameVars.obstaclesKilled.ContainsKey("Asteroid1") &&
+            GameVars.obstaclesKilled.ContainsKey("Asteroid2") &&
+            GameVars.obstaclesKilled.ContainsKey("Asteroid3"))
         {
-            if ((int)GameVars.obstaclesKilled["AsteroidA"] +
-            (int)GameVars.obstaclesKilled["AsteroidB"] +
-            (int)GameVars.obstaclesKilled["AsteroidC"]
+            if ((int)GameVars.obstaclesKilled["Asteroid1"] +
+            (int)GameVars.obstaclesKilled["Asteroid2"] +
+            (int)GameVars.obstaclesKilled["Asteroid3"]
             ==
-            (int)GameVars.obstaclesLoaded["AsteroidA"] +
-            (int)GameVars.obstaclesLoaded["AsteroidB"] +
-            (int)GameVars.obstaclesLoaded["AsteroidC"])
+            (int)GameVars.obstaclesLoaded["Asteroid1"] +
+            (int)GameVars.obstaclesLoaded["Asteroid2"] +
+            (int)GameVars.obstaclesLoaded["Asteroid3"])
             {
                 GameVars.achievements.ReportAchievement("rr.l6frack");
             }

@@ -140,8 +140,8 @@ public class Level8 : Level {
 	internal override void calculateLevelAchievements()
 	{
 		base.calculateLevelAchievements ();
-		if (GameVars.obstaclesKilled.ContainsKey ("Raptor")) {
-			if ((float)GameVars.obstaclesKilled["Raptor"] == (float)GameVars.obstaclesLoaded["Raptor"]) {
+		if (GameVars.enemiesKilled.ContainsKey ("Raptor")) {
+			if ((int)GameVars.enemiesKilled["Raptor"] == (int)GameVars.enemiesLoaded["Raptor"]) {
 				GameVars.achievements.ReportAchievement("rr.l8destroyed");
 			}		
 		}
