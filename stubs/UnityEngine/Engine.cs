@@ -187,9 +187,7 @@ namespace UnityEngine
 				Animator a = go.GetComponent<Animator>();
 				string method = a && a.enabled && !go.destroyed ? a.advance(Time.deltaTime) : null;
 				if (method != null)
-					foreach (MonoBehaviour b in behaviours(go))
-						if (b)
-							send(b, method);
+					message(go, method);
 			}
 		}
 
@@ -202,11 +200,11 @@ namespace UnityEngine
 					go.rigidbody2D.fall(Time.deltaTime, solids ?? (solids = colliders(true).FindAll(c => !c.isTrigger)));
 		}
 
-		internal static void message(GameObject go, string message, object argument)
+		internal static void message(GameObject go, string message, params object[] arguments)
 		{
 			foreach (MonoBehaviour b in behaviours(go))
 				if (b)
-					send(b, message, argument);
+					send(b, message, arguments);
 		}
 
 		// Calls the most derived declaration of a method found by name, whatever its access; a script's exception is reported.
