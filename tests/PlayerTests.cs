@@ -58,6 +58,45 @@ public class PlayerTests
 	}
 
 	[Fact]
+	public void AnEnemyThatSurvivesAShotFlashesRedOnceAndNoMore()
+	{
+		Play.start("Level1");
+		GameVars.difficulty = 3;
+		Play.wait(0.2f);
+		Vector3 at = GameVars.Player.transform.position;
+		GameObject enemy = Object.Instantiate(Resources.Load("Prefabs/Level1/RedShirtA"), new Vector3(at.x + 4, at.y - 0.3f, at.z), Quaternion.identity) as GameObject;
+		Play.run("key f 0.1");
+		Assert.True(Play.until(() => enemy.GetComponent<Enemy>().hitPoints == 1, 1));
+		SpriteRenderer look = enemy.GetComponent<SpriteRenderer>();
+		Play.wait(0.1f);
+		Assert.Equal(0, look.color.g);
+		Play.wait(0.5f);
+		for (int i = 0; i < 15; i++, Play.wait(Commands.frame))
+			Assert.Equal(1, look.color.g);
+	}
+
+	[Fact]
+	public void APickedUpPowerEndsFully()
+	{
+		// Blue shift slows time for a moment, then brings it back to full speed
+		Play.start("Level1");
+		Play.wait(0.2f);
+		Object.Instantiate(Resources.Load("Pickups/BlueShift"), GameVars.Player.transform.position, Quaternion.identity);
+		Play.wait(0.5f);
+		Assert.True(Time.timeScale < 0.5f);
+		Play.wait(2);
+		Assert.Equal(1, Time.timeScale);
+
+		// The machine gun's run stops when the player dies, and does not start again when he comes back
+		Object.Instantiate(Resources.Load("Pickups/Offensive"), GameVars.Player.transform.position, Quaternion.identity);
+		Play.wait(0.5f);
+		Assert.NotNull(GameObject.Find("MachineGunPickupFire(Clone)"));
+		Play.run("send Player killPlayer");
+		Play.wait(1.5f);
+		Assert.Null(GameObject.Find("MachineGunPickupFire(Clone)"));
+	}
+
+	[Fact]
 	public void AShotDownEnemyCountsOnceAsAKill()
 	{
 		Play.start("Level1");

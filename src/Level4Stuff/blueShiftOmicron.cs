@@ -30,6 +30,8 @@ public class blueShiftOmicron : MonoBehaviour {
 		if(!slowDown){
 			if(Time.timeScale + increment*Time.deltaTime < 1f){
 				Time.timeScale+=increment*Time.deltaTime;
+			} else {
+				Time.timeScale = 1f;
 			}
 		}
 	}

@@ -24,7 +24,7 @@ public class defensivePickup : pickup {
 		}
 		
 		Instantiate(Resources.Load("Effects/pickupDefensiveExplosion",typeof(GameObject)),
-						new Vector3(transform.position.x,transform.position.y,transform.position.y),
+						new Vector3(transform.position.x,transform.position.y,transform.position.z),
 						Quaternion.identity);
 		
 		base.killPickup();

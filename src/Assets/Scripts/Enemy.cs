@@ -43,10 +43,15 @@ public class Enemy : MonoBehaviour {
 	}
 
 	internal virtual void OnTriggerEnter2D(Collider2D collision) {
+		if(!alive) {
+			return;
+		}
 		// do we hit our basic enemy?
 		if(collision.gameObject.CompareTag("PlayerBullet")) {
-			flashing = true;
-			InvokeRepeating("flash", 0f, 0.2f);
+			if(!flashing) {
+				flashing = true;
+				InvokeRepeating("flash", 0f, 0.2f);
+			}
 
 			hitPoints--;
 			if(hitPoints <= 0) {
@@ -81,7 +86,7 @@ public class Enemy : MonoBehaviour {
 
 	public virtual void LateUpdate() {
 		// Has the enemy gone past the left side of the player
-		if(!GameVars.paused) {
+		if(!GameVars.paused && GameVars.Player) {
 			if(transform.position.x < GameVars.Player.transform.position.x - 11) {
 				GameVars.levelEnemiesMissed++;
 				Destroy(gameObject);
@@ -98,10 +103,12 @@ public class Enemy : MonoBehaviour {
 	 */
 	internal void flash() {
 		isred = !isred;
-		if(!isred) {
+		if(isred) {
 			GetComponent<SpriteRenderer>().color	= new Color(1, 0, 0, 1);	
 		} else {
 			GetComponent<SpriteRenderer>().color	= new Color(1, 1, 1, 1);
+			flashing = false;
+			CancelInvoke("flash");
 		}
 	}
 }

@@ -17,6 +17,9 @@ public class Mine : MonoBehaviour {
 	}
 	
 	private void OnTriggerEnter2D(Collider2D collision) {
+		if(!alive) {
+			return;
+		}
 		// Player has hit the mine!
 		if(collision.gameObject.CompareTag("Player") 
 		|| collision.gameObject.CompareTag("Shield")
@@ -57,7 +60,7 @@ public class Mine : MonoBehaviour {
 
 	public virtual void killMine() {
 		alive = false;
-		Instantiate(Resources.Load("Effects/MineExplosion" , typeof(GameObject)), new Vector3(transform.position.x, transform.position.y, transform.position.y), Quaternion.identity);
+		Instantiate(Resources.Load("Effects/MineExplosion" , typeof(GameObject)), new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
 		GameVars.addPoints(pointValue, "Enemy", name, deathMethod);
 	}
 

@@ -15,6 +15,9 @@ public class barProjectile : MonoBehaviour {
 
 	void Update () 
 	{
+		if(GameVars.paused) {
+			return;
+		}
 		float targetX=transform.position.x - maxX*Time.deltaTime;
 		float targetY=transform.position.y;
 		

@@ -24,6 +24,9 @@ public class Obstacle : MonoBehaviour
 	
 	internal virtual void OnTriggerEnter2D (Collider2D collision)
 	{
+		if (!alive) {
+			return;
+		}
 		if (collision.gameObject.CompareTag ("PlayerBullet")) {
 				hitPoints--;
 			if (hitPoints <= 0) {

@@ -97,7 +97,7 @@ public class level4Pickup : MonoBehaviour {
 					
 					
 					Instantiate(Resources.Load("Prefabs/Level4/pickupExplosion",typeof(GameObject)),
-								new Vector3(transform.position.x,transform.position.y,transform.position.y),
+								new Vector3(transform.position.x,transform.position.y,transform.position.z),
 								Quaternion.identity);
 					
 					killPickup();

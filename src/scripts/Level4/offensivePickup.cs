@@ -19,7 +19,7 @@ public class offensivePickup : pickup {
 		GameVars.Player.GetComponent<PlayerController>().fireUpgrade();
 		
 		Instantiate(Resources.Load("Effects/pickupOffensiveExplosion",typeof(GameObject)),
-						new Vector3(transform.position.x,transform.position.y,transform.position.y),
+						new Vector3(transform.position.x,transform.position.y,transform.position.z),
 						Quaternion.identity);
 		
 		StartCoroutine(killPickupTimer());

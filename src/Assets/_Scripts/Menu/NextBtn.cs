@@ -3,6 +3,8 @@ using System.Collections;
 
 public class NextBtn : MonoBehaviour {
 
+	private bool closing;
+
 	// Use this for initialization
 	void Start () {
 	
@@ -11,7 +13,7 @@ public class NextBtn : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if(Input.GetButtonUp("Fire1"))
+		if(!closing && Input.GetButtonUp("Fire1"))
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
@@ -24,6 +26,7 @@ public class NextBtn : MonoBehaviour {
 	
 	IEnumerator closeMenu()
 	{
+		closing = true;
 		GameVars.displayGUI = false;
 		
 		Instantiate(Resources.Load("Menu/MenuClose", typeof(GameObject)), new Vector3(0, 0, -9.5f), Quaternion.identity);

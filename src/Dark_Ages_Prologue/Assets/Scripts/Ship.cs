@@ -5,6 +5,7 @@ public class Ship : Enemy
     internal float trackingSpeedX;
     internal bool firing;
     internal int totalProjectiles;
+    internal int burstProjectiles;
     internal float minInterval;
     internal float maxInterval;
     internal float intervalWaitTime;
@@ -18,6 +19,7 @@ public class Ship : Enemy
     public override void Start()
     {
         base.Start();
+        burstProjectiles = totalProjectiles;
         collider2D.enabled = false;
     }
 
@@ -66,6 +68,7 @@ public class Ship : Enemy
             if (totalProjectiles > 0) {
                 InvokeRepeating("fireProjectile", 0.2f, 0.2f);
             } else {
+                totalProjectiles = burstProjectiles;
                 firingInterval = Random.Range(minInterval, maxInterval);
                 InvokeRepeating("fireProjectile", firingInterval, firingInterval);
             }

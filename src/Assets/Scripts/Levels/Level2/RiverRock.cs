@@ -44,7 +44,7 @@ public class RiverRock : MonoBehaviour
 
 	public virtual void LateUpdate ()
 	{
-		if (GameVars.paused == false) {
+		if (GameVars.paused == false && GameVars.Player) {
 			if (transform.position.x < (GameVars.Player.transform.position.x - 6)) {
 				Destroy (gameObject);
 			}

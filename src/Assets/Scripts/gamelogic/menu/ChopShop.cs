@@ -75,6 +75,7 @@ public class ChopShop : MonoBehaviour {
 				GameObject.Find("Coins").GetComponent<TextMesh>().text = "Unknown";
 				GameObject.Find("EquipBtn").renderer.enabled = false;
 				GameObject.Find("EquipBtn").collider2D.enabled = false;
+				GameObject.Find("Equipped").GetComponent<MeshRenderer>().enabled = false;
 			} else {
 				GameObject.Find("EquipBtn").renderer.enabled = true;
 				GameObject.Find("EquipBtn").collider2D.enabled = true;

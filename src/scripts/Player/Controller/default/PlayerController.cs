@@ -280,15 +280,15 @@ public class PlayerController : MonoBehaviour
 				
 			
 				
-				if (Input.GetKeyDown ("up") || Input.GetKey ("joystick button 6")) {
+				if (Input.GetKeyDown ("up") || Input.GetKeyDown ("joystick button 6")) {
 					addKeystroke("T"); // Thruster
 				}
 				
-				if (Input.GetKeyDown ("s") || Input.GetKey ("joystick button 2")) {
+				if (Input.GetKeyDown ("s") || Input.GetKeyDown ("joystick button 2")) {
 					addKeystroke("S"); // Shield
 				}
 				
-				if (Input.GetKeyDown ("f") || Input.GetKey ("joystick button 3")) {
+				if (Input.GetKeyDown ("f") || Input.GetKeyDown ("joystick button 3")) {
 					addKeystroke("F"); // Fire !
 				}
 			}
@@ -468,7 +468,7 @@ public class PlayerController : MonoBehaviour
 		if(!GameVars.paused && !respawning && !GameVars.ending)
 		{
 			firing = true;
-			if(GunCharge >= (GunChargeDraw * Time.deltaTime))
+			if(GunCharge >= GunChargeDraw)
 			{
 				GameVars.levelShotsFired++;
 				
@@ -763,6 +763,7 @@ public class PlayerController : MonoBehaviour
 			firingUpgrade = false;
 			CancelInvoke("fireUpgrade");
 			upgradeCountdown = 0;
+			return;
 		}
 		
 		if(!firingUpgrade)
