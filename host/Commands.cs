@@ -15,35 +15,44 @@ public static class Commands
 		string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0)
 			return "";
-		switch (words[0])
+		// A command without its arguments, or with a number that is none, is refused and the session goes on.
+		try
 		{
-			case "wait":
-				play(number(words[1]));
-				return "";
-			case "key":
-				Engine.holdKey(words[1], true);
-				play(number(words[2]));
-				Engine.holdKey(words[1], false);
-				return "";
-			case "click":
-				return click(string.Join(" ", words.Skip(1)));
-			case "tap":
-				Engine.tap(number(words[1]), number(words[2]));
-				play(frame);
-				return "";
-			case "send":
-				return send(words);
-			case "show":
-				return show(string.Join(" ", words.Skip(1)));
-			case "gui":
-				return string.Join("\n", Engine.gui);
-			case "prefs":
-				return string.Join("\n", PlayerPrefs.saved.Select(p => p.Key + "=" + p.Value));
-			case "vars":
-				return "score=" + GameVars.levelTotalScore + " enemiesKilled=" + GameVars.levelEnemiesKilled + " obstaclesKilled=" + GameVars.levelObstaclesKilled
-					+ " coins=" + GameVars.levelCoinsCollected + " lives=" + GameVars.playerlives + " shieldLives=" + GameVars.shieldlives
-					+ " messages=[" + string.Join(" | ", GameVars.messages).Replace("\n", " ") + "] paused=" + GameVars.paused + " ending=" + GameVars.ending
-					+ " scene=" + Application.loadedLevelName;
+			switch (words[0])
+			{
+				case "wait":
+					play(number(words[1]));
+					return "";
+				case "key":
+					float seconds = number(words[2]);
+					Engine.holdKey(words[1], true);
+					play(seconds);
+					Engine.holdKey(words[1], false);
+					return "";
+				case "click":
+					return click(string.Join(" ", words.Skip(1)));
+				case "tap":
+					Engine.tap(number(words[1]), number(words[2]));
+					play(frame);
+					return "";
+				case "send":
+					return send(words);
+				case "show":
+					return show(string.Join(" ", words.Skip(1)));
+				case "gui":
+					return string.Join("\n", Engine.gui);
+				case "prefs":
+					return string.Join("\n", PlayerPrefs.saved.Select(p => p.Key + "=" + p.Value));
+				case "vars":
+					return "score=" + GameVars.levelTotalScore + " enemiesKilled=" + GameVars.levelEnemiesKilled + " obstaclesKilled=" + GameVars.levelObstaclesKilled
+						+ " coins=" + GameVars.levelCoinsCollected + " lives=" + GameVars.playerlives + " shieldLives=" + GameVars.shieldlives
+						+ " messages=[" + string.Join(" | ", GameVars.messages).Replace("\n", " ") + "] paused=" + GameVars.paused + " ending=" + GameVars.ending
+						+ " scene=" + Application.loadedLevelName;
+			}
+		}
+		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
+		{
+			return "bad arguments: " + line;
 		}
 		return "unknown command: " + words[0] + " (wait S, key K S, click NAME, tap X Y, send NAME METHOD [ARG], show NAME, gui, prefs, vars)";
 	}
