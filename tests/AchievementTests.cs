@@ -20,6 +20,15 @@ public class AchievementTests
 		Play.run("send Main Camera endLevel");
 		Assert.True(Play.saw("achievement reported rr.l1sigourney"));
 		Assert.Equal(100.0, Social.progress["rr.l1sigourney"]);
+
+		// Shooting the RedShirtE enemy withholds it
+		signInAndStart("Level1");
+		Vector3 at = GameVars.Player.transform.position;
+		Object.Instantiate(Resources.Load("Prefabs/Level1/RedShirtE"), new Vector3(at.x + 4, at.y - 0.3f, at.z), Quaternion.identity);
+		Play.run("key f 1");
+		Assert.True(Play.until(() => GameVars.enemiesKilled.ContainsKey("RedshirtE"), 3));
+		Play.run("send Main Camera endLevel");
+		Assert.False(Play.saw("achievement reported rr.l1sigourney"));
 	}
 
 	[Fact]
