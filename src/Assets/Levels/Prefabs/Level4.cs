@@ -111,7 +111,7 @@ public class Level4 : Level {
 			GameObject pickup = GameObject.Find ("roundPickup" + i);
 			
 			if (pickup) {
-				Destroy(pickup.gameObject);
+				Destroy(pickup);
 			}
 			
 		}

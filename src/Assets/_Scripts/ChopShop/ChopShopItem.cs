@@ -27,7 +27,7 @@ public class ChopShopItem : MonoBehaviour {
 		
 		if(!PlayerPrefs.HasKey(skinName) || (inactive && !PlayerPrefs.HasKey(skinName)))
 		{
-			((SpriteRenderer)transform.FindChild("ChopSkin").GetComponent<SpriteRenderer>()).color = new Color(0,0,0);
+			transform.FindChild("ChopSkin").GetComponent<SpriteRenderer>().color = new Color(0,0,0);
 		}
 	}
 	

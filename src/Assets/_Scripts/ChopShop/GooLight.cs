@@ -18,7 +18,7 @@ public class GooLight : MonoBehaviour {
 	void LateUpdate ()
 	{
 		if(offset)
-			if(transform.parent.GetComponent<ElectricCharge>() as ElectricCharge != null && transform.parent.GetComponent<ElectricCharge>().isactive)
+			if(transform.parent.GetComponent<ElectricCharge>() != null && transform.parent.GetComponent<ElectricCharge>().isactive)
 				transform.position = new Vector3(transform.parent.transform.position.x - bgCam.transform.position.x, transform.position.y, transform.position.z);
 	}
 }

@@ -6,7 +6,7 @@ public class MapPlayer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		((Animator)transform.GetComponent<Animator>()).enabled = false;
+		transform.GetComponent<Animator>().enabled = false;
 
 		if(PlayerPrefs.GetInt("LevelProgress") > 1 &&
 		   PlayerPrefs.GetInt("AnimationProgress") == PlayerPrefs.GetInt("LevelProgress") &&
@@ -18,7 +18,7 @@ public class MapPlayer : MonoBehaviour {
 		   PlayerPrefs.GetInt("LevelProgress") != 10)
 			StartCoroutine(playAnimation(PlayerPrefs.GetInt("LevelProgress")));
 		else {
-			((Animator)transform.GetComponent<Animator>()).enabled = false;
+			transform.GetComponent<Animator>().enabled = false;
 			
 			GameObject tmp;
 
@@ -54,7 +54,7 @@ public class MapPlayer : MonoBehaviour {
 		PlayerPrefs.SetInt("AnimationProgress", i);
 		Camera.main.GetComponent<LevelSelect>().animationPlaying = true;
 		
-		((Animator)transform.GetComponent<Animator>()).enabled = false;
+		transform.GetComponent<Animator>().enabled = false;
 		
 		GameObject tmp = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "BTN");
 		
@@ -88,15 +88,15 @@ public class MapPlayer : MonoBehaviour {
 		GameObject tmpLine = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "Line");
 		
 		tmpLine.renderer.enabled = true;
-		((Animator)tmpLine.GetComponent<Animator>()).enabled = true;
+		tmpLine.GetComponent<Animator>().enabled = true;
 		
 		yield return new WaitForSeconds(1);
 		
-		((Animator)tmp.transform.GetComponent<Animator>()).enabled = true;
-		((Collider2D)tmp.transform.collider2D).enabled = true;
+		tmp.transform.GetComponent<Animator>().enabled = true;
+		tmp.transform.collider2D.enabled = true;
 		
 		transform.GetComponent<Animator>().Play("PlayerMove" + (i + 1));
-		((Animator)transform.GetComponent<Animator>()).enabled = true;
+		transform.GetComponent<Animator>().enabled = true;
 		
 		yield return new WaitForSeconds (4);
 

@@ -24,24 +24,24 @@ public class MenuBtn : MonoBehaviour {
 	// Use this for initialization
 	void Start()
 	{
-		if((GetComponent<AudioSource>() as AudioSource) != null)
+		if(GetComponent<AudioSource>() != null)
 		{
-			buttonSource = (AudioSource)GetComponent<AudioSource>();
+			buttonSource = GetComponent<AudioSource>();
 		}
 		
-		if((bool)(transform.GetComponent<Animator>() as Animator))
+		if(transform.GetComponent<Animator>())
 		{
 			if(PlayerPrefs.GetInt("LevelProgress") >= levelToLoad ||
 			   (PlayerPrefs.GetInt("LevelProgress") + 1 >= levelToLoad &&
 			   PlayerPrefs.GetInt("AnimationProgress") == PlayerPrefs.GetInt("LevelProgress")))
 			{
-				((Animator)transform.GetComponent<Animator>()).enabled = true;
-				((Collider2D)transform.collider2D).enabled = true;
+				transform.GetComponent<Animator>().enabled = true;
+				transform.collider2D.enabled = true;
 			}
 			else
 			{
-				((Animator)transform.GetComponent<Animator>()).enabled = false;
-				((Collider2D)transform.collider2D).enabled = false;
+				transform.GetComponent<Animator>().enabled = false;
+				transform.collider2D.enabled = false;
 			}
 		}
 	}
@@ -116,7 +116,7 @@ public class MenuBtn : MonoBehaviour {
 	{
 		loading = true;
 		
-		if((bool)(Camera.main.GetComponent<LevelSelect>() as LevelSelect))
+		if(Camera.main.GetComponent<LevelSelect>())
 		{
 			Camera.main.GetComponent<LevelSelect>().loadingLevel = true;
 		}

@@ -42,27 +42,27 @@ public class Options : MonoBehaviour {
 			switch(Random.Range(1,6))
 			{
 			case 1:
-				if(GameObject.Find("Yasaki(Clone)") as GameObject == null)
+				if(GameObject.Find("Yasaki(Clone)") == null)
 					Instantiate(Resources.Load("Menu/Yasaki", typeof(GameObject)), new Vector3(13, Random.Range(-6, 6), -3), Quaternion.identity);
 				break;
 				
 			case 2:
-				if(GameObject.Find("RedShirtB(Clone)") as GameObject == null )
+				if(GameObject.Find("RedShirtB(Clone)") == null)
 					Instantiate(Resources.Load("Menu/RedShirtB", typeof(GameObject)), new Vector3(13, Random.Range(-6, 6), -3), Quaternion.identity);
 				break;
 				
 			case 3:
-				if(GameObject.Find("Samson(Clone)") as GameObject == null)
+				if(GameObject.Find("Samson(Clone)") == null)
 					Instantiate(Resources.Load("Menu/Samson", typeof(GameObject)), new Vector3(13, Random.Range(-6, 6), -3), Quaternion.identity);
 				break;
 				
 			case 4:
-				if(GameObject.Find("Bottle(Clone)") as GameObject == null)
+				if(GameObject.Find("Bottle(Clone)") == null)
 					Instantiate(Resources.Load("Menu/Bottle", typeof(GameObject)), new Vector3(13, Random.Range(-6, 6), -3), Quaternion.identity);
 				break;
 				
 			case 5:
-				if(GameObject.Find("RedshirtE(Clone)") as GameObject == null )
+				if(GameObject.Find("RedshirtE(Clone)") == null)
 					Instantiate(Resources.Load("Menu/RedshirtE", typeof(GameObject)), new Vector3(13, Random.Range(-6, 6), -3), Quaternion.identity);
 				break;
 			}

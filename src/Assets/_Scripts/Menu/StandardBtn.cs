@@ -29,7 +29,7 @@ public class StandardBtn : MonoBehaviour {
 				{
 					if(transform.collider2D.OverlapPoint(new Vector2(hits[i].transform.position.x, hits[i].transform.position.y)))
 					{
-						if((GetComponent<AudioSource>() as AudioSource) != null)
+						if(GetComponent<AudioSource>() != null)
 						{
 							GetComponent<AudioSource>().Play();
 						}
