@@ -45,17 +45,17 @@ public class Level5 : Level {
 		float baseFrequency = enemyFrequency;
 
 		float enemiesToSpawn = Random.Range(1, 1 + baseFrequency);
-		GameObject enemies;
+		GameObject spawnItem;
 		//Enemy1
 		for(int i = 0; i < enemiesToSpawn; i++)
 		{
-			float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-			enemies = Object.Instantiate(Resources.Load("Prefabs/Level5/CactusMonster1", typeof(GameObject)), 
-			                             new Vector3(frequency, -2.8f, -2f),
+			float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+			spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level5/CactusMonster1", typeof(GameObject)), 
+			                             new Vector3(enemyTilePosition, -2.8f, -2f),
 			                             Quaternion.identity
 			                             ) as GameObject;
 
-            GameVars.loadLevelItem("Enemy", enemies.name);
+            GameVars.loadLevelItem("Enemy", spawnItem.name);
         }
 
 		enemiesToSpawn = Random.Range(1, 1 + baseFrequency);
@@ -63,13 +63,13 @@ public class Level5 : Level {
 		//Enemy2
 		for(int i = 0; i < enemiesToSpawn; i++)
 		{
-			float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-			enemies = Object.Instantiate(Resources.Load("Prefabs/Level5/CactusMonster2", typeof(GameObject)), 
-			                             new Vector3(frequency, -3.6f, -2f),
+			float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+			spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level5/CactusMonster2", typeof(GameObject)), 
+			                             new Vector3(enemyTilePosition, -3.6f, -2f),
 			                             Quaternion.identity
 			                             ) as GameObject;
 
-            GameVars.loadLevelItem("Enemy", enemies.name);
+            GameVars.loadLevelItem("Enemy", spawnItem.name);
         }
 
 		enemiesToSpawn = Random.Range(1, 1 + baseFrequency);
@@ -77,13 +77,13 @@ public class Level5 : Level {
 		//Rockwall
 		for(int i = 0; i < enemiesToSpawn; i++)
 		{
-			float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-			enemies = Object.Instantiate(Resources.Load("Prefabs/Level5/RockWall", typeof(GameObject)), 
-			                             new Vector3(frequency, -2.464384f, -2f),
+			float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+			spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level5/RockWall", typeof(GameObject)), 
+			                             new Vector3(enemyTilePosition, -2.464384f, -2f),
 			                             Quaternion.identity
 			                             ) as GameObject;
 
-            GameVars.loadLevelItem("Obstacle", enemies.name);
+            GameVars.loadLevelItem("Obstacle", spawnItem.name);
         }
 
 		enemiesToSpawn = Random.Range(1, 1 + baseFrequency);
@@ -91,13 +91,13 @@ public class Level5 : Level {
 		//Speeder
 		for(int i = 0; i < enemiesToSpawn; i++)
 		{
-			float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-			enemies = Object.Instantiate(Resources.Load("Prefabs/Level5/Speeder", typeof(GameObject)), 
-			                             new Vector3(frequency, Random.Range(-3, 3), -2f),
+			float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+			spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level5/Speeder", typeof(GameObject)), 
+			                             new Vector3(enemyTilePosition, Random.Range(-3, 3), -2f),
 			                             Quaternion.identity
 			                             ) as GameObject;
 
-            GameVars.loadLevelItem("Enemy", enemies.name);
+            GameVars.loadLevelItem("Enemy", spawnItem.name);
         }
 
 	}

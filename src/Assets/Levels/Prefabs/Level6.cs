@@ -44,17 +44,17 @@ public class Level6 : Level {
         float baseFrequency = enemyFrequency;
 
         float enemiesToSpawn = baseFrequency + 3;
-        GameObject enemies;
+        GameObject spawnItem;
         //SpaceMine
         for (int i = 0; i < enemiesToSpawn; i++)
         {
-            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-            enemies = Object.Instantiate(Resources.Load("Prefabs/Level6/SpaceMine", typeof(GameObject)), 
-                                         new Vector3(frequency, Random.Range(1, 3), -2f),
+            float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+            spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level6/SpaceMine", typeof(GameObject)), 
+                                         new Vector3(enemyTilePosition, Random.Range(1, 3), -2f),
                                          Quaternion.identity
                                          ) as GameObject;
 
-            GameVars.loadLevelItem("Enemy", enemies.name);
+            GameVars.loadLevelItem("Enemy", spawnItem.name);
         }
 
         enemiesToSpawn = Random.Range(1, 2 + baseFrequency);
@@ -62,13 +62,13 @@ public class Level6 : Level {
         //Asteroid 1
         for (int i = 0; i < enemiesToSpawn; i++)
         {
-            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-            enemies = Object.Instantiate(Resources.Load("Prefabs/Level6/Asteroid1", typeof(GameObject)), 
-                                         new Vector3(frequency, Random.Range(-3, 3), -2f),
+            float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+            spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level6/Asteroid1", typeof(GameObject)), 
+                                         new Vector3(enemyTilePosition, Random.Range(-3, 3), -2f),
                                          Quaternion.identity
                                          ) as GameObject;
 
-            GameVars.loadLevelItem("Obstacle", enemies.name);
+            GameVars.loadLevelItem("Obstacle", spawnItem.name);
         }
 
         enemiesToSpawn = Random.Range(1, 2 + baseFrequency);
@@ -76,13 +76,13 @@ public class Level6 : Level {
         //Asteroid 2
         for (int i = 0; i < enemiesToSpawn; i++)
         {
-            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-            enemies = Object.Instantiate(Resources.Load("Prefabs/Level6/Asteroid2", typeof(GameObject)), 
-                                         new Vector3(frequency, Random.Range(-3, 3), -2f),
+            float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+            spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level6/Asteroid2", typeof(GameObject)), 
+                                         new Vector3(enemyTilePosition, Random.Range(-3, 3), -2f),
                                          Quaternion.identity
                                          ) as GameObject;
 
-            GameVars.loadLevelItem("Obstacle", enemies.name);
+            GameVars.loadLevelItem("Obstacle", spawnItem.name);
         }
 
         enemiesToSpawn = Random.Range(1, 2 + baseFrequency);
@@ -90,13 +90,13 @@ public class Level6 : Level {
         //Asteroid 3
         for (int i = 0; i < enemiesToSpawn; i++)
         {
-            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-            enemies = Object.Instantiate(Resources.Load("Prefabs/Level6/Asteroid3", typeof(GameObject)), 
-                                         new Vector3(frequency, Random.Range(-3, 3), -2f),
+            float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+            spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level6/Asteroid3", typeof(GameObject)), 
+                                         new Vector3(enemyTilePosition, Random.Range(-3, 3), -2f),
                                          Quaternion.identity
                                          ) as GameObject;
 
-            GameVars.loadLevelItem("Obstacle", enemies.name);
+            GameVars.loadLevelItem("Obstacle", spawnItem.name);
         }
 
         enemiesToSpawn = Random.Range(1, 2 + baseFrequency);
@@ -104,13 +104,13 @@ public class Level6 : Level {
         //Fighter
         for (int i = 0; i < enemiesToSpawn; i++)
         {
-            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-            enemies = Object.Instantiate(Resources.Load("Prefabs/Level6/Fighter", typeof(GameObject)), 
-                                         new Vector3(frequency, Random.Range(-3, 3), -2f),
+            float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+            spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level6/Fighter", typeof(GameObject)), 
+                                         new Vector3(enemyTilePosition, Random.Range(-3, 3), -2f),
                                          Quaternion.identity
                                          ) as GameObject;
 
-            GameVars.loadLevelItem("Enemy", enemies.name);
+            GameVars.loadLevelItem("Enemy", spawnItem.name);
         }
 
     }

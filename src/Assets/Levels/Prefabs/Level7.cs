@@ -45,17 +45,17 @@ public class Level7 : Level {
 		float baseFrequency = enemyFrequency;
 		
 		float enemiesToSpawn = baseFrequency;
-		GameObject enemies;
+		GameObject spawnItem;
 		//Turrets
 		for(int i = 0; i < enemiesToSpawn; i++)
 		{
-			float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-			enemies = Object.Instantiate(Resources.Load("Prefabs/Level7/Turret", typeof(GameObject)), 
-			                             new Vector3(frequency, -3.636689f, -1f),
+			float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+			spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level7/Turret", typeof(GameObject)), 
+			                             new Vector3(enemyTilePosition, -3.636689f, -1f),
 			                             Quaternion.identity
 			                             ) as GameObject;
 
-            GameVars.loadLevelItem("Enemy", enemies.name);
+            GameVars.loadLevelItem("Enemy", spawnItem.name);
         }
 		
 		enemiesToSpawn = Random.Range(1, 1 + baseFrequency);
@@ -64,37 +64,37 @@ public class Level7 : Level {
 			Quaternion flip = Quaternion.identity;
 			flip.eulerAngles = new Vector3(180f,0f,0f);
 
-			float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-			enemies = Object.Instantiate(Resources.Load("Prefabs/Level7/Wall", typeof(GameObject)), 
-			                             new Vector3(frequency, Random.Range(2f, 3.5f), -2f),
+			float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+			spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level7/Wall", typeof(GameObject)), 
+			                             new Vector3(enemyTilePosition, Random.Range(2f, 3.5f), -2f),
 			                             flip
 			                             ) as GameObject;
 
-            GameVars.loadLevelItem("Obstacle", enemies.name);
+            GameVars.loadLevelItem("Obstacle", spawnItem.name);
         }
 		
 		enemiesToSpawn = Random.Range(1, baseFrequency);
 		for(int i = 0; i < enemiesToSpawn; i++)
 		{
-			float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-			enemies = Object.Instantiate(Resources.Load("Prefabs/Level7/Rocket", typeof(GameObject)), 
-			                             new Vector3(frequency, Random.Range(-3, 3), -1f),
+			float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+			spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level7/Rocket", typeof(GameObject)), 
+			                             new Vector3(enemyTilePosition, Random.Range(-3, 3), -1f),
 			                             Quaternion.identity
 			                             ) as GameObject;
 
-            GameVars.loadLevelItem("Enemy", enemies.name);
+            GameVars.loadLevelItem("Enemy", spawnItem.name);
         }
 		
 		enemiesToSpawn = Random.Range(1, 1 + baseFrequency);
 		for(int i = 0; i < enemiesToSpawn; i++)
 		{
-            float frequency = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
-			enemies = Object.Instantiate(Resources.Load("Prefabs/Level7/Wall", typeof(GameObject)), 
-			                             new Vector3(frequency, Random.Range(-3.5f, -2f), 0f),
+            float enemyTilePosition = Random.Range(spawnPos, spawnPos + mainSpawnLookAhead);
+			spawnItem = Object.Instantiate(Resources.Load("Prefabs/Level7/Wall", typeof(GameObject)), 
+			                             new Vector3(enemyTilePosition, Random.Range(-3.5f, -2f), 0f),
 			                             Quaternion.identity
 			                             ) as GameObject;
 
-            GameVars.loadLevelItem("Obstacle", enemies.name);
+            GameVars.loadLevelItem("Obstacle", spawnItem.name);
         }
 		
 	}

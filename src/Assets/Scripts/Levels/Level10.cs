@@ -53,10 +53,10 @@ public class Level10 : Level {
 	{
 		
 		float enemyTileLocation = mainSpawnDistance;
-		float A = enemyFrequency;
+		float baseFrequency = enemyFrequency;
 		
 		//rocket
-		float maxRocketEnemies = Random.Range (1, 3 + A);
+		float maxRocketEnemies = Random.Range (1, 3 + baseFrequency);
 		GameObject spawnItem;
 		
 		for (int i = 0; i < maxRocketEnemies; i++) {
@@ -66,7 +66,7 @@ public class Level10 : Level {
 		}
 		
 		//Speeder
-		float maxSpeederEnemies = Random.Range (1, 1 + A);
+		float maxSpeederEnemies = Random.Range (1, 1 + baseFrequency);
 		
 		for (int i = 0; i < maxSpeederEnemies; i++) {
 			float enemyTilePosition = Random.Range (enemyTileLocation, enemyTileLocation + mainSpawnLookAhead);
@@ -75,7 +75,7 @@ public class Level10 : Level {
 		}
 		
 		//Mine
-		float maxMineEnemies = Random.Range (1, 2 + A);
+		float maxMineEnemies = Random.Range (1, 2 + baseFrequency);
 		
 		for (int i = 0; i < maxMineEnemies; i++) {
 			float enemyTilePosition = Random.Range (enemyTileLocation, enemyTileLocation + mainSpawnLookAhead);

@@ -49,10 +49,10 @@ public class Level2 : Level {
 	internal override void spawnEnemies()
 	{
 		float enemyTileLocation = mainSpawnDistance;
-		float A = enemyFrequency;
+		float baseFrequency = enemyFrequency;
 		
 		// Mines
-		float maxMineEnemies = 2 + A;
+		float maxMineEnemies = 2 + baseFrequency;
 		GameObject spawnItem;
 		
 		for (int i = 0; i < maxMineEnemies; i++) {
@@ -62,7 +62,7 @@ public class Level2 : Level {
 		}
 		
 		//Enemy Asteroid A
-		float maxObstacleA = Random.Range(1, 1 + A);
+		float maxObstacleA = Random.Range(1, 1 + baseFrequency);
 		
 		for(int i = 0; i < maxObstacleA; i++) {
 			float enemyTilePosition = Random.Range (enemyTileLocation, enemyTileLocation + mainSpawnLookAhead);
@@ -71,7 +71,7 @@ public class Level2 : Level {
 		}
 		
 		//Enemy Asteroid B
-		float maxObstacleB = Random.Range(1, 1 + A);
+		float maxObstacleB = Random.Range(1, 1 + baseFrequency);
 		
 		for (int i = 0; i < maxObstacleB; i++) {
 			float enemyTilePosition = Random.Range (enemyTileLocation, enemyTileLocation + mainSpawnLookAhead);
@@ -80,7 +80,7 @@ public class Level2 : Level {
 		}
 		
 		//Enemy Asteroid C
-		float maxObstacleC = Random.Range(1, 1 + A);
+		float maxObstacleC = Random.Range(1, 1 + baseFrequency);
 		
 		for (int i = 0; i < maxObstacleC; i++) {
 			float enemyTilePosition = Random.Range (enemyTileLocation, enemyTileLocation + mainSpawnLookAhead);
@@ -89,7 +89,7 @@ public class Level2 : Level {
 		}
 
 		//Fighter
-		float maxFighter = Random.Range(1, 1 + A);
+		float maxFighter = Random.Range(1, 1 + baseFrequency);
 		
 		for (int i = 0; i < maxFighter; i++) {
 			float enemyTilePosition = Random.Range (enemyTileLocation, enemyTileLocation + mainSpawnLookAhead);

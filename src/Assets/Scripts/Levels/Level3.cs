@@ -44,10 +44,10 @@ public class Level3 : Level {
     internal override void spawnEnemies()
     {
         float enemyTileLocation = mainSpawnDistance;
-		float A = enemyFrequency;
+		float baseFrequency = enemyFrequency;
 
 		
-        float maxWallEnemies = 2 + A;
+        float maxWallEnemies = 2 + baseFrequency;
         GameObject spawnItem;
 
         for (int i = 0; i < maxWallEnemies; i++)
@@ -58,7 +58,7 @@ public class Level3 : Level {
         }
         
         
-        float maxFloorEnemies = Random.Range(1, 1 + A);
+        float maxFloorEnemies = Random.Range(1, 1 + baseFrequency);
         
 
         for (int i = 0; i < maxFloorEnemies; i++)
@@ -69,7 +69,7 @@ public class Level3 : Level {
         }
         
         
-        float maxGrowth1Enemies = Random.Range(1, 1 + A);
+        float maxGrowth1Enemies = Random.Range(1, 1 + baseFrequency);
         
 		
         for (int i = 0; i < maxGrowth1Enemies; i++)
@@ -80,7 +80,7 @@ public class Level3 : Level {
         }
 		
 
-        float maxGrowth2Enemies = Random.Range(1, 1 + A);
+        float maxGrowth2Enemies = Random.Range(1, 1 + baseFrequency);
         
         for (int i = 0; i < maxGrowth2Enemies; i++)
         {
@@ -89,7 +89,7 @@ public class Level3 : Level {
             GameVars.loadLevelItem("Enemy", spawnItem.name);
         }
 		        
-		float maxElectricNodeAssembly = Random.Range(1, 1 + A);
+		float maxElectricNodeAssembly = Random.Range(1, 1 + baseFrequency);
 		
 		for (int i = 0; i < maxElectricNodeAssembly; i++)
 		{

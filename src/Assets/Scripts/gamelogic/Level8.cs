@@ -58,8 +58,8 @@ public class Level8 : Level {
 		spawnPanels ();
 		spawnPickups();
 		for (int i = 0; i < maxForegroundDistance; i++) {
-			GameObject MP = (GameObject)Instantiate(Resources.Load("Prefabs/Level" + GameVars.currentLevel + "/MP" + UnityEngine.Random.Range(1,maxMiddle), typeof(GameObject)));
-			MP.transform.position = new Vector3 (UnityEngine.Random.Range(20.63765f, 22) * i, MP.transform.position.y,MP.transform.position.z);
+			GameObject middlePanel = (GameObject)Instantiate(Resources.Load("Prefabs/Level" + GameVars.currentLevel + "/middlePanel" + UnityEngine.Random.Range(1,maxMiddle), typeof(GameObject)));
+			middlePanel.transform.position = new Vector3 (UnityEngine.Random.Range(20.63765f, 22) * i, middlePanel.transform.position.y,middlePanel.transform.position.z);
 		}
 	}
 	
@@ -99,39 +99,39 @@ public class Level8 : Level {
 		float count = 2 + enemyCount;
 		GameObject enemy;
 		for (int i = 0; i < count; i++) {
-			float a = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
-			enemy = (GameObject)Instantiate (Resources.Load ("Prefabs/Level8/SpitterJungle", typeof(GameObject)), new Vector3 (a, -3.15788f, -2f), Quaternion.identity);
+			float enemyTilePosition = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
+			enemy = (GameObject)Instantiate (Resources.Load ("Prefabs/Level8/SpitterJungle", typeof(GameObject)), new Vector3 (enemyTilePosition, -3.15788f, -2f), Quaternion.identity);
 			GameVars.loadLevelItem("Enemy",enemy.name);
 		}
 		if (round < 3) {
 			count = UnityEngine.Random.Range (1f, 1f + enemyCount);
 			for (int i = 0; i < count; i++) {
-				float a = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
-				enemy = (GameObject)Instantiate (Resources.Load ("Prefabs/Level8/SpitterTop", typeof(GameObject)), new Vector3 (a, 3.3f, -2f), Quaternion.Euler (0, 0, 180));
+				float enemyTilePosition = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
+				enemy = (GameObject)Instantiate (Resources.Load ("Prefabs/Level8/SpitterTop", typeof(GameObject)), new Vector3 (enemyTilePosition, 3.3f, -2f), Quaternion.Euler (0, 0, 180));
 				GameVars.loadLevelItem("Enemy",enemy.name);
 			}
 		}
 		count = UnityEngine.Random.Range (1f, 1f + enemyCount);
 		if (round > 1) {
 			for (int i = 0; i < count; i++) {
-				float a = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
-				enemy = (GameObject)Instantiate (Resources.Load ("Prefabs/Level8/Raptor", typeof(GameObject)), new Vector3 (a, -3, -2f), Quaternion.identity);
+				float enemyTilePosition = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
+				enemy = (GameObject)Instantiate (Resources.Load ("Prefabs/Level8/Raptor", typeof(GameObject)), new Vector3 (enemyTilePosition, -3, -2f), Quaternion.identity);
 				GameVars.loadLevelItem("Enemy",enemy.name);
 			}
 		}
 		count = UnityEngine.Random.Range (1f, 1f + enemyCount);
 		if (round > 2) {
 			for (int i = 0; i < count; i++) {
-				float a = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
-				enemy = (GameObject)Instantiate (Resources.Load ("Prefabs/Level8/Monkey", typeof(GameObject)), new Vector3 (a, UnityEngine.Random.Range (2f, 3.5f), -2f), Quaternion.identity);
+				float enemyTilePosition = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
+				enemy = (GameObject)Instantiate (Resources.Load ("Prefabs/Level8/Monkey", typeof(GameObject)), new Vector3 (enemyTilePosition, UnityEngine.Random.Range (2f, 3.5f), -2f), Quaternion.identity);
 				GameVars.loadLevelItem("Enemy",enemy.name);
 			}
 		}
 		if (collectionItem != string.Empty) {
 			count = UnityEngine.Random.Range (1f, 1f + enemyCount);
 			for (int i = 0; i < count; i++) {
-				float a = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
-				enemy = (GameObject)Instantiate (Resources.Load ("Prefabs/Level8/" + collectionItem, typeof(GameObject)), new Vector3 (a, UnityEngine.Random.Range (-2f, 3f), -2f), Quaternion.identity);
+				float enemyTilePosition = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
+				enemy = (GameObject)Instantiate (Resources.Load ("Prefabs/Level8/" + collectionItem, typeof(GameObject)), new Vector3 (enemyTilePosition, UnityEngine.Random.Range (-2f, 3f), -2f), Quaternion.identity);
 				GameVars.loadLevelItem("Pickup",enemy.name);
 			}
 		}

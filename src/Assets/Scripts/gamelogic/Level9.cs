@@ -33,8 +33,8 @@ public class Level9 : Level {
 		spawnPanels ();
 		spawnPickups();
 		for (int i = 0; i < maxForegroundDistance; i++) {
-			GameObject MP = (GameObject)Instantiate(Resources.Load("Prefabs/Level" + GameVars.currentLevel + "/MP" + UnityEngine.Random.Range(1,maxMiddle), typeof(GameObject)));
-			MP.transform.position = new Vector3 (UnityEngine.Random.Range(21f, 24f) * i, MP.transform.position.y,MP.transform.position.z);
+			GameObject middlePanel = (GameObject)Instantiate(Resources.Load("Prefabs/Level" + GameVars.currentLevel + "/middlePanel" + UnityEngine.Random.Range(1,maxMiddle), typeof(GameObject)));
+			middlePanel.transform.position = new Vector3 (UnityEngine.Random.Range(21f, 24f) * i, middlePanel.transform.position.y,middlePanel.transform.position.z);
 		}
 	}
 	
@@ -50,26 +50,26 @@ public class Level9 : Level {
 		float count = 2 + enemyCount;
 		GameObject enemy;
 		for (int i = 0; i < count; i++) {
-			float b = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
-			enemy = (GameObject)Instantiate(Resources.Load("Prefabs/Level9/Bat1", typeof(GameObject)), new Vector3(b, UnityEngine.Random.Range(2.6f,4f), -2f), Quaternion.identity);
+			float enemyTilePosition = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
+			enemy = (GameObject)Instantiate(Resources.Load("Prefabs/Level9/Bat1", typeof(GameObject)), new Vector3(enemyTilePosition, UnityEngine.Random.Range(2.6f,4f), -2f), Quaternion.identity);
 			GameVars.loadLevelItem("Enemy",enemy.name);
 		}
 		count = UnityEngine.Random.Range(1f, 3f + enemyCount);
 		for (int i = 0; i < count; i++) {
-			float b = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
-			enemy = (GameObject)Instantiate(Resources.Load("Prefabs/Level9/Bat2", typeof(GameObject)), new Vector3(b, UnityEngine.Random.Range(2.6f,4f), -2f), Quaternion.identity);
+			float enemyTilePosition = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
+			enemy = (GameObject)Instantiate(Resources.Load("Prefabs/Level9/Bat2", typeof(GameObject)), new Vector3(enemyTilePosition, UnityEngine.Random.Range(2.6f,4f), -2f), Quaternion.identity);
 			GameVars.loadLevelItem("Enemy",enemy.name);
 		}
 		count = UnityEngine.Random.Range (1f, 1f + enemyCount);
 		for (int i = 0; i < count; i++) {
-			float b = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
-			enemy = (GameObject)Instantiate(Resources.Load("Prefabs/Level9/SpitterCave", typeof(GameObject)), new Vector3(b, -3.5f, -2f), Quaternion.identity);
+			float enemyTilePosition = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
+			enemy = (GameObject)Instantiate(Resources.Load("Prefabs/Level9/SpitterCave", typeof(GameObject)), new Vector3(enemyTilePosition, -3.5f, -2f), Quaternion.identity);
 			GameVars.loadLevelItem("Enemy",enemy.name);
 		}
 		count = 1f;
 		for (int i = 0; i < count; i++) {
-			float b = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
-			enemy = (GameObject)Instantiate(Resources.Load("Prefabs/Level9/RiverRock" + UnityEngine.Random.Range(1, 4), typeof(GameObject)), new Vector3(b, -3.9f, 0), Quaternion.identity);
+			float enemyTilePosition = UnityEngine.Random.Range (spawnLimit, spawnLimit + mainSpawnLookAhead);
+			enemy = (GameObject)Instantiate(Resources.Load("Prefabs/Level9/RiverRock" + UnityEngine.Random.Range(1, 4), typeof(GameObject)), new Vector3(enemyTilePosition, -3.9f, 0), Quaternion.identity);
 		}
 	}
 	
