@@ -45,15 +45,15 @@ public class Copper : MonoBehaviour {
 	}
 
 	public void initAttack() {
-		float jme		= 0;
-		float fme		= 0;
+		float jumpInterval		= 0;
+		float fireInterval		= 0;
 
 		hit				= false;
-		jme				= Random.Range(1.5f, 2.5f);
-		fme				= Random.Range(1f, 1.5f);
+		jumpInterval				= Random.Range(1.5f, 2.5f);
+		fireInterval				= Random.Range(1f, 1.5f);
 
-		InvokeRepeating("Jump", jme, jme);
-		InvokeRepeating("firePrimary", fme, fme);
+		InvokeRepeating("Jump", jumpInterval, jumpInterval);
+		InvokeRepeating("firePrimary", fireInterval, fireInterval);
 	}
 
 	// Update is called once per frame
@@ -86,9 +86,9 @@ public class Copper : MonoBehaviour {
 		if(!GameVars.paused && alive) {
 			float x = transform.position.x + renderer.bounds.size.x;
 			float y = transform.position.y;
-			GameObject propGO = Instantiate(Resources.Load("Prefabs/Level3/Copper Fire", typeof(GameObject)), new Vector3((x - renderer.bounds.size.x - 2.0f), y, -2.0f), Quaternion.identity) as GameObject;
+			GameObject rocket = Instantiate(Resources.Load("Prefabs/Level3/Copper Fire", typeof(GameObject)), new Vector3((x - renderer.bounds.size.x - 2.0f), y, -2.0f), Quaternion.identity) as GameObject;
 
-			propGO.GetComponent<Animator>().Play(CopperPrimaryColor);
+			rocket.GetComponent<Animator>().Play(CopperPrimaryColor);
 		}
 	}
 
@@ -107,9 +107,9 @@ public class Copper : MonoBehaviour {
 			jumpDirection *= -1;
 			cLegs.GetComponent<Animator>().Play("CopperLegsJump");
 			cTorso.GetComponent<CopperTorso>().playPrimary();
-			float jme = Random.Range(1.5f, 2.5f);
+			float jumpInterval = Random.Range(1.5f, 2.5f);
 			CancelInvoke("Jump");
-			InvokeRepeating("Jump", jme, jme);		
+			InvokeRepeating("Jump", jumpInterval, jumpInterval);		
 		}
 	}
 

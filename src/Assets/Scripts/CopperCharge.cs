@@ -1,11 +1,11 @@
 using UnityEngine; using System.Collections;
 
 public class CopperCharge : MonoBehaviour {
-	private CopperTorso		ct;
+	private CopperTorso		copperTorso;
 	private Copper			copper;
 
 	private void Start() {
-		ct				= GameObject.Find("CopperTorso").GetComponent<CopperTorso>();
+		copperTorso				= GameObject.Find("CopperTorso").GetComponent<CopperTorso>();
 		copper			= GameObject.Find("Copper").GetComponent<Copper>();
 	}
 
@@ -40,7 +40,7 @@ public class CopperCharge : MonoBehaviour {
 
 	public IEnumerator fireSecondary() {
 		copper.stopAttack();
-		ct.playSecondary();
+		copperTorso.playSecondary();
 		renderer.enabled				= false;
 		yield return new WaitForSeconds(1.5f);
 		renderer.enabled				= true;

@@ -45,8 +45,8 @@ public class Level4 : Level {
 
 		displayTimer ();
 
-		GameObject Crowd = Object.Instantiate(Resources.Load("Prefabs/Level4/Yasaki", typeof(GameObject)), new Vector3(GameVars.Player.transform.position.x, -2.849199f, 0f),Quaternion.identity) as GameObject;
-		Crowd.name = "Yasaki";
+		GameObject yasaki = Object.Instantiate(Resources.Load("Prefabs/Level4/Yasaki", typeof(GameObject)), new Vector3(GameVars.Player.transform.position.x, -2.849199f, 0f),Quaternion.identity) as GameObject;
+		yasaki.name = "Yasaki";
 		
 		spawnPanels ();
 		spawnEnemies();
@@ -95,11 +95,11 @@ public class Level4 : Level {
 			float randomY = Random.Range(-3.5f, 0.5f);
 
 			int randomPickup = Random.Range(1, 5);
-			GameObject projectile = Object.Instantiate (
+			Object.Instantiate (
 				Resources.Load ("Prefabs/Level4/l4pu" + randomPickup + "bad",
 			                 typeof(GameObject)),
 			           new Vector3 (randomX, randomY, -9.5f),
-			           Quaternion.identity) as GameObject;
+			           Quaternion.identity);
 		}
 
 		float fireRate = Random.Range (2.1f, 3.3f);
@@ -222,12 +222,12 @@ public class Level4 : Level {
 		int buffer = 10;
 		int pickupsPerMinute = 50;
 		
-		int bit = Mathf.RoundToInt(maxEnemyDistance)/pickupsPerMinute;
+		int spacing = Mathf.RoundToInt(maxEnemyDistance)/pickupsPerMinute;
         GameObject pickup;
 
         for (int i = 0; i < pickupsPerMinute * (levelTime / 60); i++)
 		{
-			int posX = Random.Range(bit * i, bit * (i+1)) + buffer;
+			int posX = Random.Range(spacing * i, spacing * (i+1)) + buffer;
 			
 			pickup = Object.Instantiate(
 				Resources.Load ("Prefabs/Level4/l4pu" + Random.Range(1,5) + "good",
@@ -240,7 +240,7 @@ public class Level4 : Level {
 
 		for (int i = 0; i < pickupsPerMinute * (levelTime / 60); i++)
 		{
-			int posX = Random.Range(bit * i, bit * (i+1)) + buffer;
+			int posX = Random.Range(spacing * i, spacing * (i+1)) + buffer;
 			
 			pickup = Object.Instantiate(
 				Resources.Load ("Prefabs/Level4/l4pu" + Random.Range(1,5) + "bad",

@@ -3,9 +3,9 @@ using System.Collections;
 
 public class Level1Tutorial : Level {
 
-	GUIStyle jumpBtnStyle;
-	Texture2D jumpBtn;
-	Texture2D jumpBtnRoll;
+	GUIStyle skipBtnStyle;
+	Texture2D skipBtn;
+	Texture2D skipBtnRoll;
 
 	public Level1Tutorial () : base() {
 
@@ -41,11 +41,11 @@ public class Level1Tutorial : Level {
 
 
 		//Skip 
-		jumpBtn = Instantiate(Resources.Load ("Prefabs/HUD/skipBtn", typeof(Texture2D))) as Texture2D;
-		jumpBtnRoll = Instantiate(Resources.Load ("Prefabs/HUD/skipBtnRoll", typeof(Texture2D))) as Texture2D;
-		jumpBtnStyle = new GUIStyle();
-		jumpBtnStyle.normal.background = jumpBtn;
-		jumpBtnStyle.active.background = jumpBtnRoll;
+		skipBtn = Instantiate(Resources.Load ("Prefabs/HUD/skipBtn", typeof(Texture2D))) as Texture2D;
+		skipBtnRoll = Instantiate(Resources.Load ("Prefabs/HUD/skipBtnRoll", typeof(Texture2D))) as Texture2D;
+		skipBtnStyle = new GUIStyle();
+		skipBtnStyle.normal.background = skipBtn;
+		skipBtnStyle.active.background = skipBtnRoll;
 
 		GameVars.nextLevelName = "Level1";
 		nextLevelName = "Level1";

@@ -3,7 +3,7 @@ using UnityEngine;
 public class BFG : MonoBehaviour
 {
 	bool rotated = false;
-	bool enabled = false;
+	bool gunEnabled = false;
 	float speed = 10f;
 	float pos = -4f;
 	float targetpos = 5f;
@@ -43,7 +43,7 @@ public class BFG : MonoBehaviour
 
 	public void enableGun ()
 	{
-		enabled = true;
+		gunEnabled = true;
 	}
 
 	public void destroyGun ()

@@ -15,10 +15,10 @@ public class BFGGun : MonoBehaviour
 
 	public void fireBFG (float x = 0f, float y = 0f)
 	{
-		GameObject hold = Instantiate (Resources.Load ("Pickups/BFGShot", typeof(GameObject)), new Vector3 (x + 0.3f, y + .85f, -6), Quaternion.identity) as GameObject;
-		hold.GetComponent<BFGShot> ().init (1f);
-		GameObject hold2 = Instantiate (Resources.Load ("Pickups/BFGShot", typeof(GameObject)), new Vector3 (x + 0.3f, y - .85f, -6), Quaternion.identity) as GameObject;
-		hold2.GetComponent<BFGShot> ().init (-1f);
+		GameObject upperShot = Instantiate (Resources.Load ("Pickups/BFGShot", typeof(GameObject)), new Vector3 (x + 0.3f, y + .85f, -6), Quaternion.identity) as GameObject;
+		upperShot.GetComponent<BFGShot> ().init (1f);
+		GameObject lowerShot = Instantiate (Resources.Load ("Pickups/BFGShot", typeof(GameObject)), new Vector3 (x + 0.3f, y - .85f, -6), Quaternion.identity) as GameObject;
+		lowerShot.GetComponent<BFGShot> ().init (-1f);
 		GetComponent<Animator> ().Play ("BFGFire");
 	}
 

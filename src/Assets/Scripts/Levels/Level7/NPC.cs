@@ -63,7 +63,7 @@ public class NPC : MonoBehaviour
             shield.transform.position = new Vector3(transform.position.x, transform.position.y, shield.transform.position.z);
             if (hitPoints <= 0)
             {
-                GameObject tmp = Instantiate(Resources.Load("Prefabs/Level7/SamsonDeath", typeof(GameObject)), new Vector3(transform.position.x + 4, transform.position.y, transform.position.z), Quaternion.identity) as GameObject;
+                Instantiate(Resources.Load("Prefabs/Level7/SamsonDeath", typeof(GameObject)), new Vector3(transform.position.x + 4, transform.position.y, transform.position.z), Quaternion.identity);
                 GameObject.Find("Player").GetComponent<PlayerController>().killPlayer();
                 GameObject.Find("SamsonShield").GetComponent<SamsonShield>().resetShield();
                 hitPoints = 1;

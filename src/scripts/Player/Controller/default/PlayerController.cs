@@ -92,20 +92,19 @@ public class PlayerController : MonoBehaviour
 		
 		curLevelObj = Camera.main.GetComponent<Level>();
 		mainCam = GameObject.Find("Main Camera");
-		Transform bi = transform.Find("SolBotBoost");
-		boostObj = bi;
+		boostObj = transform.Find("SolBotBoost");
 		SR = GetComponent<SpriteRenderer>();
 		blinkColor = SR.color; 
 		
-		float ex = transform.position.x + renderer.bounds.size.x - 1.3f;
-		float ey = transform.position.y;
+		float shieldX = transform.position.x + renderer.bounds.size.x - 1.3f;
+		float shieldY = transform.position.y;
 		
-		upButton = Instantiate(Resources.Load("Prefabs/HUD/upBtn", typeof(Texture2D)),new Vector3(ex,ey,-8), Quaternion.identity) as Texture2D;
-		aButton = Instantiate(Resources.Load("Prefabs/HUD/aBtn", typeof(Texture2D)),new Vector3(ex,ey,-8), Quaternion.identity) as Texture2D;
-		bButton = Instantiate(Resources.Load("Prefabs/HUD/bBtn", typeof(Texture2D)),new Vector3(ex,ey,-8), Quaternion.identity) as Texture2D;
-		upButtonRoll = Instantiate(Resources.Load("Prefabs/HUD/upBtnRoll", typeof(Texture2D)),new Vector3(ex,ey,-8), Quaternion.identity) as Texture2D;
-		aButtonRoll = Instantiate(Resources.Load("Prefabs/HUD/aBtnRoll", typeof(Texture2D)),new Vector3(ex,ey,-8), Quaternion.identity) as Texture2D;
-		bButtonRoll = Instantiate(Resources.Load("Prefabs/HUD/bBtnRoll", typeof(Texture2D)),new Vector3(ex,ey,-8), Quaternion.identity) as Texture2D;
+		upButton = Instantiate(Resources.Load("Prefabs/HUD/upBtn", typeof(Texture2D)),new Vector3(shieldX,shieldY,-8), Quaternion.identity) as Texture2D;
+		aButton = Instantiate(Resources.Load("Prefabs/HUD/aBtn", typeof(Texture2D)),new Vector3(shieldX,shieldY,-8), Quaternion.identity) as Texture2D;
+		bButton = Instantiate(Resources.Load("Prefabs/HUD/bBtn", typeof(Texture2D)),new Vector3(shieldX,shieldY,-8), Quaternion.identity) as Texture2D;
+		upButtonRoll = Instantiate(Resources.Load("Prefabs/HUD/upBtnRoll", typeof(Texture2D)),new Vector3(shieldX,shieldY,-8), Quaternion.identity) as Texture2D;
+		aButtonRoll = Instantiate(Resources.Load("Prefabs/HUD/aBtnRoll", typeof(Texture2D)),new Vector3(shieldX,shieldY,-8), Quaternion.identity) as Texture2D;
+		bButtonRoll = Instantiate(Resources.Load("Prefabs/HUD/bBtnRoll", typeof(Texture2D)),new Vector3(shieldX,shieldY,-8), Quaternion.identity) as Texture2D;
 				
 		menuBarStyle = new GUIStyle();
 		menuBarStyle.font = GameVars.GUIfont;
@@ -418,8 +417,8 @@ public class PlayerController : MonoBehaviour
 	
 	private KeyCode FetchKey()
 	{
-		int e = System.Enum.GetNames(typeof(KeyCode)).Length;
-		for(int i = 0; i < e; i++)
+		int keyCount = System.Enum.GetNames(typeof(KeyCode)).Length;
+		for(int i = 0; i < keyCount; i++)
 		{
 			if(Input.GetKey((KeyCode)i)){
 				return (KeyCode)i;
@@ -527,22 +526,19 @@ public class PlayerController : MonoBehaviour
 		SolBotShot[0] = Resources.Load("Prefabs/Player/SolBotShot", typeof(GameObject)) as GameObject;
 	
 		//hard coded to match the sprite shield offset, but since the camera moves we need to add the camera offset to this too.
-		float ex = transform.position.x + renderer.bounds.size.x - 1.3f;
-		float ey = transform.position.y;
+		float shieldX = transform.position.x + renderer.bounds.size.x - 1.3f;
+		float shieldY = transform.position.y;
 		
-		string sh = "SolBotShot";
 		if(GameVars.currentLevel != 6f){
 			switch(s){
 				case 1:
 						anim = "skinSolBot";
-						sh="SolBotShot";
 						
 						SolBotShot[0] = Resources.Load("Prefabs/Player/SolBotShot", typeof(GameObject)) as GameObject;
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/SolBotShield", typeof(GameObject));
 						break;
 				case 2:
 						anim = "skinBroBot";
-						sh="BroShot2";
 						SolBotShot = new GameObject[2];
 						SolBotShot[0] = Resources.Load("Prefabs/Player/BroShot1", typeof(GameObject)) as GameObject;
 						SolBotShot[1] = Resources.Load("Prefabs/Player/BroShot2", typeof(GameObject)) as GameObject;
@@ -552,7 +548,6 @@ public class PlayerController : MonoBehaviour
 						break;
 				case 3:
 						anim = "skinClownBot";
-						sh="ClownShot3";
 						SolBotShot = new GameObject[3];
 						SolBotShot[0] = Resources.Load("Prefabs/Player/ClownShot1", typeof(GameObject)) as GameObject;
 						SolBotShot[1] = Resources.Load("Prefabs/Player/ClownShot2", typeof(GameObject)) as GameObject;
@@ -562,86 +557,73 @@ public class PlayerController : MonoBehaviour
 						break;
 				case 4:
 						anim = "skinCowboyBeBot";
-						sh="CowboyShot";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/CowboyShot", typeof(GameObject)) as GameObject;
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/CowboyBeBotShield", typeof(GameObject));
 						break;
 				case 5:
 						anim = "skinLegionBot";
-						sh="LegionaireShot";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/LegionaireShot", typeof(GameObject)) as GameObject;
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/SolBotShield", typeof(GameObject));
 						break;
 				case 6:
 						anim = "skinOldiMacDonald";
-						sh="MacDonaldShot";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/MacDonaldShot", typeof(GameObject)) as GameObject;
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/MacDonaldShield", typeof(GameObject));
 						break;
 				case 7:
 						anim = "skinQueuePid";
-						sh="CupidShot";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/CupidShot", typeof(GameObject)) as GameObject;
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/CupidShield", typeof(GameObject));
 						break;
 				case 8:
 						anim = "skinSafariBot";
-						sh="SafariShot";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/SafariShot", typeof(GameObject)) as GameObject;
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/SafariShield", typeof(GameObject));
 						break;
 				case 9:
 						anim = "skinSantaBot";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/SantaShot", typeof(GameObject)) as GameObject;
-						sh="SantaShot";
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/SantaShield", typeof(GameObject));
 						break;
 				case 10:
 						anim = "skinGhost";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/CandyCornShot", typeof(GameObject)) as GameObject;
-						sh="CandyCornShot";
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/GhostShield", typeof(GameObject));
 						break;
 				case 11:
 						anim = "skinNinja";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/NinjaShot", typeof(GameObject)) as GameObject;
-						sh="NinjaShot";
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/NinjaShield", typeof(GameObject));
 						break;
 				case 12:
 						anim = "skinRetro";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/RetroShot", typeof(GameObject)) as GameObject;
-						sh="RetroShot";
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/RetroShield", typeof(GameObject));
 						break;
 				case 13:
 						anim = "skinAndroid";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/AndroidShot", typeof(GameObject)) as GameObject;
-						sh="AndroidShot";
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/AndroidShield", typeof(GameObject));
 						break;
 				case 14:
 						anim = "skinBoxer";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/BoxerShot", typeof(GameObject)) as GameObject;
-						sh="BoxerShot";
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/BoxerShield", typeof(GameObject));
 						break;
 				case 15:
 						anim = "skinGordon";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/GordonShot", typeof(GameObject)) as GameObject;
-						sh="GordonShot";
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/GordonShield", typeof(GameObject));
 						break;
 				case 16:
 						anim = "skinInversion";
 						SolBotShot[0] = Resources.Load("Prefabs/Player/InversionShot", typeof(GameObject)) as GameObject;
-						sh="InversionShot";
 						solBotShieldPrefab = Resources.Load("Prefabs/Player/SolBotShield", typeof(GameObject));
 						break;
 			}
 			
 			if(!SolBotShield){
-				SolBotShield = Instantiate(solBotShieldPrefab,new Vector3(ex,ey,-8), Quaternion.identity) as GameObject;
+				SolBotShield = Instantiate(solBotShieldPrefab,new Vector3(shieldX,shieldY,-8), Quaternion.identity) as GameObject;
 				SolBotShield.name = "SolBotShield";
 			}
 		}
@@ -652,7 +634,7 @@ public class PlayerController : MonoBehaviour
 				PlayerPrefs.SetInt("CurrentSkin",s);
 			}
 		}else{
-			SolBotShield = Instantiate(Resources.Load("Prefabs/Player/SolBotShield", typeof(GameObject)),new Vector3(ex,ey,-8), Quaternion.identity) as GameObject;
+			SolBotShield = Instantiate(Resources.Load("Prefabs/Player/SolBotShield", typeof(GameObject)),new Vector3(shieldX,shieldY,-8), Quaternion.identity) as GameObject;
 			SolBotShot[0] = Resources.Load("Prefabs/Player/SolBikeShot", typeof(GameObject)) as GameObject;
 		}
 	}
