@@ -80,47 +80,47 @@ public class GameVars : MonoBehaviour {
 
 
 
-	public static void setLives (int l) {
-		playerlives = l;
+	public static void setLives (int lives) {
+		playerlives = lives;
 	}
 
 
-	public static void addPoints(int p, string t, string n, string m) {
-		switch(t) {
+	public static void addPoints(int points, string type, string itemName, string deathMethod) {
+		switch(type) {
 
 			case "Enemy":
 				levelEnemiesKilled++;
-				if (!enemiesKilled.ContainsKey(n.Replace("(Clone)", ""))) {
-					enemiesKilled.Add(n.Replace("(Clone)", ""), 1);
+				if (!enemiesKilled.ContainsKey(itemName.Replace("(Clone)", ""))) {
+					enemiesKilled.Add(itemName.Replace("(Clone)", ""), 1);
 				}else{
-					enemiesKilled[n.Replace("(Clone)", "")] = (int)enemiesKilled[n.Replace("(Clone)", "")] + 1;
+					enemiesKilled[itemName.Replace("(Clone)", "")] = (int)enemiesKilled[itemName.Replace("(Clone)", "")] + 1;
 				}
-				if (!enemiesDeathMethods.ContainsKey(m)) {
-					enemiesDeathMethods.Add(m, 1);
+				if (!enemiesDeathMethods.ContainsKey(deathMethod)) {
+					enemiesDeathMethods.Add(deathMethod, 1);
 				}else{
-					enemiesDeathMethods[m] = (int)enemiesDeathMethods[m] + 1;
+					enemiesDeathMethods[deathMethod] = (int)enemiesDeathMethods[deathMethod] + 1;
 				}
 				break;
 
 			case "Obstacle":
 				levelObstaclesKilled++;
-				if (!obstaclesKilled.ContainsKey(n.Replace("(Clone)", ""))) {
-					obstaclesKilled.Add(n.Replace("(Clone)", ""), 1);
+				if (!obstaclesKilled.ContainsKey(itemName.Replace("(Clone)", ""))) {
+					obstaclesKilled.Add(itemName.Replace("(Clone)", ""), 1);
 				}else{
-					obstaclesKilled[n.Replace("(Clone)", "")] = (int)obstaclesKilled[n.Replace("(Clone)", "")] + 1;
+					obstaclesKilled[itemName.Replace("(Clone)", "")] = (int)obstaclesKilled[itemName.Replace("(Clone)", "")] + 1;
 				}
-				if (!obstaclesDeathMethods.ContainsKey(m)) {
-					obstaclesDeathMethods.Add(m, 1);
+				if (!obstaclesDeathMethods.ContainsKey(deathMethod)) {
+					obstaclesDeathMethods.Add(deathMethod, 1);
 				}else{
-					obstaclesDeathMethods[m] = (int)obstaclesDeathMethods[m] + 1;
+					obstaclesDeathMethods[deathMethod] = (int)obstaclesDeathMethods[deathMethod] + 1;
 				}
 				break;
 			case "Pickup":
 				levelPickupsCollected++;
-				if (!pickupsPickedup.ContainsKey(n.Replace("(Clone)", ""))) {
-					pickupsPickedup.Add(n.Replace("(Clone)", ""), 1);
+				if (!pickupsPickedup.ContainsKey(itemName.Replace("(Clone)", ""))) {
+					pickupsPickedup.Add(itemName.Replace("(Clone)", ""), 1);
 				}else{
-					pickupsPickedup[n.Replace("(Clone)", "")] = (int)pickupsPickedup[n.Replace("(Clone)", "")] + 1;
+					pickupsPickedup[itemName.Replace("(Clone)", "")] = (int)pickupsPickedup[itemName.Replace("(Clone)", "")] + 1;
 				}
 				break;
 			case "Coin":
@@ -134,35 +134,35 @@ public class GameVars : MonoBehaviour {
 				break;
 		}
 		
-		levelTotalScore += p * levelPointMultiplier;
+		levelTotalScore += points * levelPointMultiplier;
 	}
 
 
-	public static void loadLevelItem(string t, string n) {
-		switch(t) {
+	public static void loadLevelItem(string type, string itemName) {
+		switch(type) {
 
 			case "Enemy":
 				levelTotalEnemiesLoaded++;
-				if (!enemiesLoaded.ContainsKey(n.Replace("(Clone)", ""))) {
-					enemiesLoaded.Add(n.Replace("(Clone)", ""), 1);
+				if (!enemiesLoaded.ContainsKey(itemName.Replace("(Clone)", ""))) {
+					enemiesLoaded.Add(itemName.Replace("(Clone)", ""), 1);
 				}else{
-					enemiesLoaded[n.Replace("(Clone)", "")] = (int)enemiesLoaded[n.Replace("(Clone)", "")] + 1;
+					enemiesLoaded[itemName.Replace("(Clone)", "")] = (int)enemiesLoaded[itemName.Replace("(Clone)", "")] + 1;
 				}
 				break;
 
 			case "Obstacle":
 				levelTotalObstaclesLoaded++;
-				if (!obstaclesLoaded.ContainsKey(n.Replace("(Clone)", ""))) {
-					obstaclesLoaded.Add(n.Replace("(Clone)", ""), 1);
+				if (!obstaclesLoaded.ContainsKey(itemName.Replace("(Clone)", ""))) {
+					obstaclesLoaded.Add(itemName.Replace("(Clone)", ""), 1);
 				}else{
-					obstaclesLoaded[n.Replace("(Clone)", "")] = (int)obstaclesLoaded[n.Replace("(Clone)", "")] + 1;
+					obstaclesLoaded[itemName.Replace("(Clone)", "")] = (int)obstaclesLoaded[itemName.Replace("(Clone)", "")] + 1;
 				}
 				break;
 			case "Pickup":
-				if (!pickupsLoaded.ContainsKey(n.Replace("(Clone)", ""))) {
-					pickupsLoaded.Add(n.Replace("(Clone)", ""), 1);
+				if (!pickupsLoaded.ContainsKey(itemName.Replace("(Clone)", ""))) {
+					pickupsLoaded.Add(itemName.Replace("(Clone)", ""), 1);
 				}else{
-					pickupsLoaded[n.Replace("(Clone)", "")] = (int)pickupsLoaded[n.Replace("(Clone)", "")] + 1;
+					pickupsLoaded[itemName.Replace("(Clone)", "")] = (int)pickupsLoaded[itemName.Replace("(Clone)", "")] + 1;
 				}
 				break;
 			case "Coin":
@@ -354,8 +354,8 @@ public class GameVars : MonoBehaviour {
 
 
 
-	public static void addMessage(string m) {
-		messages.Add(m);
+	public static void addMessage(string message) {
+		messages.Add(message);
 		if (messages.Count > 0) {
 		}
 	}

@@ -14,20 +14,20 @@ public class LevelPopup : MonoBehaviour {
 	void Update () {
 	
 	}
-	IEnumerator playSound(bool s)
+	IEnumerator playSound(bool show)
 	{
 		GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(1.2f);
-		if(s)
+		if(show)
 		{
 			GetComponent<AudioSource>().PlayOneShot(morseCode, 2.5f);
 		}
 	}
 	
-	public void showPopup(bool s)
+	public void showPopup(bool show)
 	{
-		StartCoroutine(playSound(s));
-		GameVars.popupEnabled = s;
+		StartCoroutine(playSound(show));
+		GameVars.popupEnabled = show;
 
 		
 		for(int i = 1; i < 11; i ++)
@@ -41,8 +41,8 @@ public class LevelPopup : MonoBehaviour {
 		GameObject.Find("Level"+levelToLoad+"Txt").GetComponent<Animator>().enabled = true;
 		GameObject.Find("Level"+levelToLoad+"Txt").GetComponent<Animator>().Play("L"+levelToLoad+"Text");
 		
-		StartCoroutine(enableButtons(s));
-		if(s)
+		StartCoroutine(enableButtons(show));
+		if(show)
 		{
 		GetComponent<Animator>().enabled = true;
 		GetComponent<Animator>().Play("popupLeft");

@@ -427,9 +427,9 @@ public class PlayerController : MonoBehaviour
 		return KeyCode.None;
 	}
 	
-	private void shield(bool a)
+	private void shield(bool active)
 	{
-		if(a && !GameVars.ending && !GameVars.paused && curLevelObj.enableShield && !respawning)
+		if(active && !GameVars.ending && !GameVars.paused && curLevelObj.enableShield && !respawning)
 		{
 			if(ShieldCharge >= (ShieldChargeDraw * Time.deltaTime))
 			{
