@@ -15,7 +15,7 @@ public class CopperRocket : Projectile {
 		if(!GameVars.paused) {
 			transform.Translate(new Vector3(speed * Time.deltaTime, 0, 0));
 
-			if(transform.position.x < MainCam.transform.position.x + -9) {
+			if(transform.position.x < MainCam.transform.position.x - 9) {
 				Destroy(gameObject);
 			}
 		}

@@ -16,7 +16,7 @@ public class CopperSecondary : Projectile {
 		if(!GameVars.paused) {
 			transform.Translate(new Vector3(speed * Time.deltaTime, 0, 0));
 
-			if(transform.position.x < MainCam.transform.position.x + -9) {
+			if(transform.position.x < MainCam.transform.position.x - 9) {
 				Destroy(gameObject);
 			}
 		}

@@ -16,9 +16,9 @@ public class HUDGun : MonoBehaviour {
 		if(gCharge != 100 && Mathf.RoundToInt(gCharge/3) < 100 && Mathf.RoundToInt(gCharge/3) > 0)
 			transform.GetComponent<Animator>().Play("g"+Mathf.RoundToInt(gCharge/3));
 		else if(gCharge <= 0)
-			transform.GetComponent<Animator>().Play("g"+(0+1));
+			transform.GetComponent<Animator>().Play("g1");
 		else if(gCharge >= 100)
-			transform.GetComponent<Animator>().Play("g"+(36+1));
+			transform.GetComponent<Animator>().Play("g37");
 		}
 	}
 }

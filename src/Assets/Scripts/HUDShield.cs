@@ -16,9 +16,9 @@ public class HUDShield : MonoBehaviour {
 		if(sCharge != 100 && Mathf.RoundToInt(sCharge/3) < 100 && Mathf.RoundToInt(sCharge/3) > 0)
 			transform.GetComponent<Animator>().Play("s"+Mathf.RoundToInt(sCharge/3));
 		else if(sCharge <= 0)
-			transform.GetComponent<Animator>().Play("s"+(0+0));
+			transform.GetComponent<Animator>().Play("s0");
 		else if(sCharge >= 100)
-			transform.GetComponent<Animator>().Play("s"+(36+1));
+			transform.GetComponent<Animator>().Play("s37");
 		}
 	}
 }

@@ -57,7 +57,7 @@ public class Level3Dark : Level {
         for (int i = 0; i < maxForegroundDistance; i += 1)
         {
             GameObject tempPanel = Instantiate(Resources.Load("Prefabs/Level3Dark/F" + Random.Range(1, maxForeground))) as GameObject;
-			tempPanel.transform.position = new Vector3(Random.Range(5.701744f, 10f) * i, tempPanel.transform.position.y, tempPanel.transform.position.z);
+			tempPanel.transform.position = new Vector3(Random.Range(minForegroundWidth, maxForegroundWidth) * i, tempPanel.transform.position.y, tempPanel.transform.position.z);
 		}
 
 		if (maxTopBottom > 0) {
