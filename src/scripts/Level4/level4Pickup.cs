@@ -15,7 +15,7 @@ public class level4Pickup : MonoBehaviour {
 	
 	internal virtual void Start () 
 	{
-		// randomize offset for parralax effect
+		// randomize offset for parallax effect
 		speed=Random.Range(0.3f,1f);
 		
 		isactive=false;

@@ -29,9 +29,9 @@ public class BFGShot : MonoBehaviour
 		}
 	}
 
-	public void init (float d)
+	public void init (float direction)
 	{
-		direction = d;
+		this.direction = direction;
 		xDir = Mathf.Cos (.4886922f * direction);
 		yDir = Mathf.Sin (.4886922f * direction);
 		transform.Rotate (new Vector3 (0, 0, direction * 28));

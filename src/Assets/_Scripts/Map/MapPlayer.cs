@@ -49,53 +49,53 @@ public class MapPlayer : MonoBehaviour {
 	void Update () {
 	}
 	
-	IEnumerator playAnimation(int i) {
+	IEnumerator playAnimation(int levelProgress) {
 		
-		PlayerPrefs.SetInt("AnimationProgress", i);
+		PlayerPrefs.SetInt("AnimationProgress", levelProgress);
 		Camera.main.GetComponent<LevelSelect>().animationPlaying = true;
 		
 		transform.GetComponent<Animator>().enabled = false;
 		
-		GameObject tmp = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "BTN");
+		GameObject levelButton = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "BTN");
 		
-		if(tmp)
-			transform.position = new Vector3(tmp.transform.position.x, tmp.transform.position.y, transform.position.z);
+		if(levelButton)
+			transform.position = new Vector3(levelButton.transform.position.x, levelButton.transform.position.y, transform.position.z);
 		
 		yield return new WaitForSeconds(1.5f);
 		
-		tmp = GameObject.Find("L" + (PlayerPrefs.GetInt("LevelProgress") + 1) + "BTN");
+		levelButton = GameObject.Find("L" + (PlayerPrefs.GetInt("LevelProgress") + 1) + "BTN");
 		
 		GetComponent<AudioSource>().Play();
 		
 		Instantiate(Resources.Load("Effects/gunPickupExplosion", typeof(GameObject)),
-		            new Vector3(tmp.transform.position.x, tmp.transform.position.y + 0.3f, tmp.transform.position.z - 1),
+		            new Vector3(levelButton.transform.position.x, levelButton.transform.position.y + 0.3f, levelButton.transform.position.z - 1),
 		            Quaternion.identity);
 		
 		yield return new WaitForSeconds(0.15f);
 		
 		Instantiate(Resources.Load("Effects/gunPickupExplosion", typeof(GameObject)),
-		            new Vector3(tmp.transform.position.x - 0.3f, tmp.transform.position.y, tmp.transform.position.z - 1),
+		            new Vector3(levelButton.transform.position.x - 0.3f, levelButton.transform.position.y, levelButton.transform.position.z - 1),
 		            Quaternion.identity);
 		
 		yield return new WaitForSeconds(0.15f);
 		
 		Instantiate(Resources.Load("Effects/gunPickupExplosion", typeof(GameObject)),
-		            new Vector3(tmp.transform.position.x + 0.3f, tmp.transform.position.y, tmp.transform.position.z - 1),
+		            new Vector3(levelButton.transform.position.x + 0.3f, levelButton.transform.position.y, levelButton.transform.position.z - 1),
 		            Quaternion.identity);
 		
 		yield return new WaitForSeconds(0.5f);
 		
-		GameObject tmpLine = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "Line");
+		GameObject levelLine = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "Line");
 		
-		tmpLine.renderer.enabled = true;
-		tmpLine.GetComponent<Animator>().enabled = true;
+		levelLine.renderer.enabled = true;
+		levelLine.GetComponent<Animator>().enabled = true;
 		
 		yield return new WaitForSeconds(1);
 		
-		tmp.transform.GetComponent<Animator>().enabled = true;
-		tmp.transform.collider2D.enabled = true;
+		levelButton.transform.GetComponent<Animator>().enabled = true;
+		levelButton.transform.collider2D.enabled = true;
 		
-		transform.GetComponent<Animator>().Play("PlayerMove" + (i + 1));
+		transform.GetComponent<Animator>().Play("PlayerMove" + (levelProgress + 1));
 		transform.GetComponent<Animator>().enabled = true;
 		
 		yield return new WaitForSeconds (4);
