@@ -24,8 +24,8 @@ public class SplashScreen : MonoBehaviour
 		if (fadeOut) {
 			
 			yield return new WaitForSeconds (1f);
-			GameObject tmp = Instantiate (Resources.Load ("Fade"), new Vector3 (0, 0, -2), Quaternion.identity) as GameObject;
-			tmp.GetComponent<fade> ().destroyObject = false;
+			GameObject fadeObject = Instantiate (Resources.Load ("Fade"), new Vector3 (0, 0, -2), Quaternion.identity) as GameObject;
+			fadeObject.GetComponent<fade> ().destroyObject = false;
 			yield return new WaitForSeconds (1f);
 			
 			Instantiate (Resources.Load ("Menu/MenuClose"), new Vector3 (0, 0, -3), Quaternion.identity);

@@ -41,10 +41,10 @@ public class VideoPlayBtn : MonoBehaviour
 		// Go to main menu
 		Instantiate (Resources.Load ("Menu/MenuClose", typeof(GameObject)), new Vector3 (0, 0, -9), Quaternion.identity);
 		yield return new WaitForSeconds (1.2f);
-		GameObject tmp = Instantiate (Resources.Load ("Fade")) as GameObject;
-		tmp.transform.position = new Vector3 (tmp.transform.position.x, tmp.transform.position.y, -9.6f);
-		tmp.GetComponent<fade> ().destroyObject = false;
-		tmp.GetComponent<fade> ().fadeTime *= 3f;
+		GameObject fadeObject = Instantiate (Resources.Load ("Fade")) as GameObject;
+		fadeObject.transform.position = new Vector3 (fadeObject.transform.position.x, fadeObject.transform.position.y, -9.6f);
+		fadeObject.GetComponent<fade> ().destroyObject = false;
+		fadeObject.GetComponent<fade> ().fadeTime *= 3f;
 		yield return new WaitForSeconds (1.2f);
 		
 		Application.LoadLevel ("Video");

@@ -20,17 +20,17 @@ public class MapPlayer : MonoBehaviour {
 		else {
 			transform.GetComponent<Animator>().enabled = false;
 			
-			GameObject tmp;
+			GameObject levelButton;
 
 			if(PlayerPrefs.GetInt("LevelProgress") < 10) {
-				 tmp = GameObject.Find("L" + (PlayerPrefs.GetInt("AnimationProgress") + 1) + "BTN");
+				 levelButton = GameObject.Find("L" + (PlayerPrefs.GetInt("AnimationProgress") + 1) + "BTN");
 			}
 			else {
-				tmp = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "BTN");
+				levelButton = GameObject.Find("L" + PlayerPrefs.GetInt("LevelProgress") + "BTN");
 			}
 			
-			if(tmp)
-				transform.position = new Vector3(tmp.transform.position.x, tmp.transform.position.y, transform.position.z);
+			if(levelButton)
+				transform.position = new Vector3(levelButton.transform.position.x, levelButton.transform.position.y, transform.position.z);
 		}
 		
 		if(PlayerPrefs.GetInt("LevelProgress") == 1 &&
